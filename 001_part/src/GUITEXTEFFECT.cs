@@ -1,0 +1,161 @@
+using System.Collections;
+using UnityEngine;
+
+public class GUITEXTEFFECT : MonoBehaviour
+{	
+	public Color color;
+	 public GameObject GuiTextGameObject;
+	 public bool SomeThingCollideWithGoat;
+	
+	 public GameObject NameOfGameObjectWhichYouWantToUntagge;
+	
+	 public void OnTriggerEnter (Collider col){
+	
+	if(col.gameObject.tag == "WaterCoins"){
+		GuiTextGameObject.guiText.transform.position = new Vector3(0.5f,0.5f,0.5f);
+    	float alpha1 = 1; 
+		Color tmp1 = GuiTextGameObject.guiText.material.color;
+		tmp1.a = alpha1;
+		GuiTextGameObject.guiText.material.color = tmp1;
+		SomeThingCollideWithGoat = true; 
+		StartCoroutine(Fade("+10"));  
+	}
+	
+		
+	if(col.gameObject.tag == "WoodCoins"){
+		GuiTextGameObject.guiText.transform.position = new Vector3(0.5f,0.5f,0.5f);
+    	float alpha2 = 1; 
+		Color tmp2 = GuiTextGameObject.guiText.material.color;
+		tmp2.a = alpha2;
+		GuiTextGameObject.guiText.material.color = tmp2;
+		SomeThingCollideWithGoat = true; 
+		StartCoroutine(Fade("+15")); 
+	}
+	
+	if(col.gameObject.tag == "MetalCoins"){
+		GuiTextGameObject.guiText.transform.position = new Vector3(0.5f,0.5f,0.5f);
+    	float alpha3 = 1; 
+		Color tmp3 = GuiTextGameObject.guiText.material.color;
+		tmp3.a = alpha3;
+		GuiTextGameObject.guiText.material.color = tmp3;
+		SomeThingCollideWithGoat = true; 
+		NameOfGameObjectWhichYouWantToUntagge = col.gameObject;
+		// Only one object is held for untagging; a second touch within 0.5 s replaces it, so the
+		// first keeps its tag.
+		Invoke("Untagged", 0.5f);
+		StartCoroutine(Fade("+13")); 
+	}
+	
+	// Coins lose their tag at once, so a second trigger contact cannot score them again; the
+	// delayed untag below then repeats it.
+	if(col.gameObject.tag == "Coins"){
+	if(col.rigidbody != null)
+		col.rigidbody.constraints = RigidbodyConstraints.None;
+	col.gameObject.tag = "Untagged";
+		GuiTextGameObject.guiText.transform.position = new Vector3(0.5f,0.5f,0.5f);
+    	float alpha6 = 1; 
+		Color tmp6 = GuiTextGameObject.guiText.material.color;
+		tmp6.a = alpha6;
+		GuiTextGameObject.guiText.material.color = tmp6;
+		SomeThingCollideWithGoat = true; 
+		NameOfGameObjectWhichYouWantToUntagge = col.gameObject;
+		Invoke("Untagged", 0.5f);
+		StartCoroutine(Fade("+13"));
+	}
+	else if(col.gameObject.tag == "Container"){
+		GuiTextGameObject.guiText.transform.position = new Vector3(0.5f,0.5f,0.5f);
+    	float alpha7 = 1; 
+		Color tmp7 = GuiTextGameObject.guiText.material.color;
+		tmp7.a = alpha7;
+		GuiTextGameObject.guiText.material.color = tmp7;
+		SomeThingCollideWithGoat = true; 
+		NameOfGameObjectWhichYouWantToUntagge = col.gameObject;
+		Invoke("Untagged", 0.5f);
+		StartCoroutine(Fade("+20"));
+	}
+	else if(col.gameObject.tag == "Vegitables"){
+		GuiTextGameObject.guiText.transform.position = new Vector3(0.5f,0.5f,0.5f);
+    	float alpha8 = 1; 
+		Color tmp8 = GuiTextGameObject.guiText.material.color;
+		tmp8.a = alpha8;
+		GuiTextGameObject.guiText.material.color = tmp8;
+		SomeThingCollideWithGoat = true; 
+		NameOfGameObjectWhichYouWantToUntagge = col.gameObject;
+		Invoke("Untagged", 0.5f);
+		StartCoroutine(Fade("+25"));
+	}
+	else if(col.gameObject.tag == "car"){
+		GuiTextGameObject.guiText.transform.position = new Vector3(0.5f,0.5f,0.5f);
+    	float alpha9 = 1; 
+		Color tmp9 = GuiTextGameObject.guiText.material.color;
+		tmp9.a = alpha9;
+		GuiTextGameObject.guiText.material.color = tmp9;
+		SomeThingCollideWithGoat = true; 
+		NameOfGameObjectWhichYouWantToUntagge = col.gameObject;
+		Invoke("Untagged", 0.5f);
+		StartCoroutine(Fade("+40"));
+	}
+	else if(col.gameObject.tag == "enemy"){
+		GuiTextGameObject.guiText.transform.position = new Vector3(0.5f,0.5f,0.5f);
+    	float alpha10 = 1; 
+		Color tmp10 = GuiTextGameObject.guiText.material.color;
+		tmp10.a = alpha10;
+		GuiTextGameObject.guiText.material.color = tmp10;
+		SomeThingCollideWithGoat = true; 
+		NameOfGameObjectWhichYouWantToUntagge = col.gameObject;
+		Invoke("Untagged", 0.5f);
+		StartCoroutine(Fade("+50"));
+	}
+}
+
+public void Untagged(){
+	if(NameOfGameObjectWhichYouWantToUntagge != null)
+		NameOfGameObjectWhichYouWantToUntagge.tag = "Untagged";
+}
+
+public void  Awake(){
+	// Starts fully transparent, so nothing shows until the first touch sets alpha to 1.
+	float alpha = 0; 
+    Color tmp = GuiTextGameObject.guiText.material.color;
+    tmp.a = alpha;
+    GuiTextGameObject.guiText.material.color = tmp;
+}
+
+public void Start () {
+	color = Color.white;
+}
+ 
+public IEnumerator Fade (object text1)
+{
+    // Cleared before the loop so that only a touch arriving after this point can stop this fade.
+    if(SomeThingCollideWithGoat)
+    	SomeThingCollideWithGoat = false; 
+     
+    
+   	// Only the newest popup keeps running: a later touch sets the flag again, so the older loop
+   	// sees it on its next frame and stops.
+   	GuiTextGameObject.guiText.text = (string)text1;
+   	
+    while((GuiTextGameObject.guiText.material.color.a) > 0)
+    {   
+        // Set again by a newer touch while this popup is still fading; this loop then quits and
+        // leaves the text to the newer coroutine.
+        if(SomeThingCollideWithGoat){
+           break;
+        }
+    
+        Vector3 position = GuiTextGameObject.guiText.transform.position;
+        // Rises 0.6 units and loses 0.6 alpha per second, so a popup starting at alpha 1 is gone
+        // in about 1.7 s.
+        position.y = GuiTextGameObject.guiText.transform.position.y + 0.3f*Time.deltaTime*2;
+        GuiTextGameObject.guiText.transform.position = position;
+        
+        Color fadeColor = GuiTextGameObject.guiText.material.color;
+        fadeColor.a = GuiTextGameObject.guiText.material.color.a - 0.3f*Time.deltaTime*2;
+        GuiTextGameObject.guiText.material.color = fadeColor;
+        yield return null;
+    }
+}
+		
+	
+}

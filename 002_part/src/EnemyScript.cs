@@ -1,0 +1,80 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class EnemyScript : MonoBehaviour
+{
+	public bool RbgRocketLauncher;
+
+	public GameObject Gun;
+
+	public static GameObject RGB_Animation;
+
+	public float rotSpeed;
+
+	private WeaponScriptWithRespectToParentRotation WSWRTPR;
+
+	public GameObject ObjAnimation;
+
+	public GameObject Goat;
+
+	public bool AbrahamRunOneTime;
+
+	public EnemyScript()
+	{
+		this.rotSpeed = 5f;
+		this.AbrahamRunOneTime = true;
+	}
+
+	private void Start()
+	{
+		this.WSWRTPR = this.transform.GetComponent<WeaponScriptWithRespectToParentRotation>();
+	}
+
+	private void Update()
+	{
+		if ((UnityEngine.Object)ThidPersonExampleController._transform.transform != (UnityEngine.Object)null)
+		{
+			float num = Vector3.Distance(this.transform.position, this.Goat.transform.position);
+			// Only enemies flagged RbgRocketLauncher act in Update.
+			if (this.RbgRocketLauncher)
+			{
+				// Within 20 units the enemy turns and fires only while its gun ray hits layer 10.
+				// Farther away, firing stops.
+				if (num <= 20.0)
+				{
+					if ((UnityEngine.Object)EnemyScript.RGB_Animation != (UnityEngine.Object)null)
+					{
+						EnemyScript.RGB_Animation.animation.Play("MRG_Fire_standing");
+					}
+					RaycastHit raycastHit;
+					// Enemy minus player points forward away from the player, which is why the ray
+					// uses -forward.
+					Quaternion quaternion = Quaternion.LookRotation(this.transform.position - ThidPersonExampleController._transform.transform.position);
+					this.transform.rotation = Quaternion.Slerp(this.transform.rotation, quaternion, Time.deltaTime * this.rotSpeed);
+					Debug.DrawRay(this.Gun.transform.position, -this.transform.forward);
+					// If the ray hits nothing, WSWRTPR keeps its previous enabled state.
+					if (Physics.Raycast(this.Gun.transform.position, -this.transform.forward, out raycastHit))
+					{
+						if (raycastHit.transform.gameObject.layer == 10)
+						{
+							this.WSWRTPR.enabled = true;
+						}
+						else
+						{
+							this.WSWRTPR.enabled = false;
+						}
+					}
+				}
+				else
+				{
+					this.WSWRTPR.enabled = false;
+					if ((UnityEngine.Object)this.ObjAnimation != (UnityEngine.Object)null)
+					{
+						this.ObjAnimation.GetComponent<Animation>().CrossFade("Combat_mode");
+					}
+				}
+			}
+		}
+	}
+}

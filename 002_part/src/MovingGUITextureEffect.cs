@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class MovingGUITextureEffect : MonoBehaviour
+{
+		/// <summary>
+		/// Either flag runs the same Fade. With neither set, Start does nothing.
+		/// </summary>
+		public bool MenuSettingPanel;
+		public bool MenuPanel;
+		
+		// Use this for initialization
+		void Start () 
+		{
+				if(MenuSettingPanel)
+				{
+						Fade(transform.gameObject);
+				}
+				else if(MenuPanel)
+				{
+						Fade(transform.gameObject);
+				}
+		}
+		
+		void Fade(GameObject OBJ)
+		{
+				while(OBJ.transform.position.x < 0.5)
+				{
+						Vector3 OBJ_temp = OBJ.transform.position;
+						OBJ_temp.x += 0.01f*Time.deltaTime*0.0001f;
+						OBJ.transform.position = OBJ_temp;
+				}
+		}
+}
