@@ -7,7 +7,7 @@ using UnityEngine;
 /// order, so only one flag per object takes effect.
 /// </summary>
 [Serializable]
-public class MovingGUITextureEffect : MonoBehaviour
+public partial class MovingGUITextureEffect : MonoBehaviour
 {
     public bool MenuSettingPanel;
 

@@ -1,13 +1,10 @@
 using UnityEngine;
 
-public class MovingGUITextureEffect : MonoBehaviour
+public partial class MovingGUITextureEffect : MonoBehaviour
 {
 		/// <summary>
 		/// Either flag runs the same Fade. With neither set, Start does nothing.
 		/// </summary>
-		public bool MenuSettingPanel;
-		public bool MenuPanel;
-		
 		// Use this for initialization
 		void Start () 
 		{
