@@ -24,6 +24,45 @@ public class PlayTests : SceneTest
         return go;
     }
 
+    // The player as the controller needs it: a main camera, both fades, the lock-on text and clips.
+    static ThidPersonExampleController Controlled(float x = 0f)
+    {
+        Add<Camera>(Make("MultipurposeCameraRig")).gameObject.tag = "MainCamera";
+        var player = Player(x, "walk", "run", "idleBreathe", "death", "walk2HitAttack", "GoatJumpAnimation");
+        Add<FadeScript1>(player);
+        Add<FadeScript>(player);
+        return Add<ThidPersonExampleController>(player, c => { c.GoatAnimationGameObject = player.transform; c.TextForLockOn = Make("LockOnText"); });
+    }
+
+    // The effects, each a prefab that DestroyGameObjectAfterOneSecond removes.
+    static ParticleScript Effects()
+    {
+        GameObject Prefab(string name)
+        {
+            var prefab = Engine.Prefab(Make(name, 0f, 0f, 0f, typeof(ParticleSystem)));
+            Add<DestroyGameObjectAfterOneSecond>(prefab);
+            return prefab;
+        }
+        ParticleSystem System(string name) => Prefab(name).GetComponent<ParticleSystem>();
+        return Add<ParticleScript>(Make("Effects"), p =>
+        {
+            p.CollisionWithMetal = System("Metal");
+            p.WaterSpray = Prefab("Water");
+            p.WoodBlast = System("Wood");
+            p.Blast = System("Blast");
+            p.GunFire = System("GunFire");
+            p.WallDestroy = System("Wall");
+            p.CartonFight = System("Carton");
+            p.Blood = Prefab("Blood");
+            p.Abstract = System("Abstract1");
+            p.BloodFallDown = Prefab("BloodFall");
+        });
+    }
+
+    static int Count(string name) => Array.FindAll(UnityEngine.Object.FindObjectsOfType<Transform>(), t => t.name == name).Length;
+
+    static void Hold(KeyCode key, bool down = true) => Input.SetKey(key, down);
+
     [Fact]
     public void TimerCountsDownEachSecondAndEndsInTheFade()
     {
@@ -141,5 +180,187 @@ public class PlayTests : SceneTest
                 Assert.True(shot.audio.isPlaying && shot.audio.clip == crash);
             UnityEngine.Object.Destroy(car);
         }
+    }
+
+    [Fact]
+    public void TheAnimalRunsRelativeToTheCameraAtItsRhinosSpeedAndIdlesWithoutInput()
+    {
+        var player = Controlled();
+        // The rig looks down on the animal, so Up on the stick is the camera's heading.
+        Camera.main.transform.rotation = Quaternion.Euler(30f, 90f, 0f);
+        var model = player.GetComponent<Animation>();
+
+        Hold(KeyCode.UpArrow);
+        Run(0.5f);
+        Assert.InRange(player.transform.position.x, 3.9f, 4.1f);
+        Assert.InRange(player.transform.position.z, -0.01f, 0.01f);
+        Assert.InRange(player.transform.forward.x, 0.99f, 1f);
+        Assert.True(model.IsPlaying("run"));
+
+        PlayerPrefs.SetInt("Texture", 3);
+        Hold(KeyCode.UpArrow, false);
+        Hold(KeyCode.LeftArrow);
+        Run(0.5f);
+        Assert.InRange(player.transform.position.z, 5.9f, 6.1f);
+
+        Hold(KeyCode.LeftArrow, false);
+        Run(0.5f);
+        Assert.InRange(player.transform.position.z, 5.9f, 6.1f);
+        Assert.True(model.IsPlaying("idleBreathe"));
+        Assert.False(ThidPersonExampleController.ControlIsMoving);
+    }
+
+    [Fact]
+    public void WithALockedEnemyTheAnimalTurnsAndChargesIt()
+    {
+        var player = Controlled();
+        Add<Collider>(Add<EnemyLockOn>(Make("LockOn")).gameObject, c => { c.radius = 20f; c.isTrigger = true; });
+        Touchable("Soldier", "enemy", 0f).transform.position = new Vector3(0f, 0f, -15f);
+
+        Hold(KeyCode.RightArrow);
+        Run(0.5f);
+        Assert.True(player.TextForLockOn.activeSelf);
+        Assert.True(ThidPersonExampleController.MovingTowardsTheLockOnTarget);
+        Assert.InRange(player.transform.position.z, -4f, -3.8f);
+        Assert.InRange(player.transform.forward.z, -1f, -0.99f);
+    }
+
+    [Fact]
+    public void AfterACarHitTheAnimalIsKnockedAlongTheCarsHeadingFor1Point7Seconds()
+    {
+        Add<SoundEffectsHelper>(Make("Sounds"));
+        var player = Controlled();
+        Add<CollisionWithCar>(player.gameObject);
+        var car = Touchable("Car", "car", 0.5f);
+        car.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
+        Add<Rigidbody>(car, r => r.isKinematic = true);
+
+        Engine.Frame(Step);
+        Assert.True(CollisionWithCar.GoatIsCollidedWithCar);
+        Run(1f);
+        Assert.InRange(player.transform.position.x, 9.5f, 10.5f);
+        Assert.True(player.GetComponent<Animation>().IsPlaying("death"));
+        Run(0.8f);
+        Assert.False(CollisionWithCar.GoatIsCollidedWithCar);
+        Assert.InRange(player.transform.position.x, 16.5f, 17.5f);
+    }
+
+    [Fact]
+    public void LockOnTakesTheNearestEnemyInItsTriggerAndAnyLeavingClearsIt()
+    {
+        Add<Collider>(Add<EnemyLockOn>(Make("LockOn")).gameObject, c => { c.radius = 10f; c.isTrigger = true; });
+        var far = Touchable("Far", "enemy", 8f);
+        var near = Touchable("Near", "enemy", 30f);
+        var crate = Touchable("Crate", "Untagged", 30f);
+
+        Engine.Frame(Step);
+        Assert.Equal(far.transform, EnemyLockOn.NearestEnemy);
+        near.transform.position = new Vector3(3f, 0f, 0f);
+        crate.transform.position = new Vector3(1f, 0f, 0f);
+        Engine.Frame(Step);
+        Assert.Equal(near.transform, EnemyLockOn.NearestEnemy);
+        crate.transform.position = new Vector3(30f, 0f, 0f);
+        Engine.Frame(Step);
+        Assert.Equal(near.transform, EnemyLockOn.NearestEnemy);
+        far.transform.position = new Vector3(30f, 0f, 0f);
+        Engine.Frame(Step);
+        Assert.Null(EnemyLockOn.NearestEnemy);
+    }
+
+    [Fact]
+    public void AttackingAnEnemyPlaysTheHitAndClearsTheLockWhenCharging()
+    {
+        var player = Player(0f, "walk2HitAttack");
+        Add<GoatAttack>(player, g => g.GoatAnimationGameObject = player.transform);
+        var enemy = Touchable("Soldier", "enemy", 9f);
+        EnemyLockOn.NearestEnemy = enemy.transform;
+        ThidPersonExampleController.MovingTowardsTheLockOnTarget = true;
+
+        Engine.Frame(Step);
+        enemy.transform.position = Vector3.zero;
+        Engine.Frame(Step);
+        Assert.True(player.animation.IsPlaying("walk2HitAttack"));
+        Assert.True(GoatAttack.GoatAttackAnimation && GoatAttack.GoatAttackedtheLookOnTarget);
+        Assert.Null(EnemyLockOn.NearestEnemy);
+        Run(1.1f);
+        Assert.True(GoatAttack.GoatAttackAnimation);
+        Run(0.2f);
+        Assert.False(GoatAttack.GoatAttackAnimation || GoatAttack.GoatAttackedtheLookOnTarget);
+    }
+
+    [Fact]
+    public void ACarHitByTheAnimalIsPushedCountedAndBlownUp()
+    {
+        PlayerPrefs.SetInt("WhichLevel", 2);
+        Effects();
+        Add<SoundEffectsHelper>(Make("Sounds"));
+        var player = Player(1f, "walk2HitAttack");
+        Add<CollisionWithCar>(player);
+        var car = Touchable("Car4A1", "car", 30f);
+        Add<Animation>(car);
+        Add<Rigidbody>(car, r => r.isKinematic = true);
+        Add<HowManyEnemyCursorAppears>(Make("Targets"), h => { h.Eneimes = new GameObject[0]; h.Cars = new[] { car }; });
+
+        Engine.Frame(Step);
+        Assert.Equal(1, HowManyEnemyCursorAppears.HowManyCars);
+        car.transform.position = new Vector3(1.5f, 0f, 0f);
+        Engine.Frame(Step);
+        Assert.Equal(0, HowManyEnemyCursorAppears.HowManyCars);
+        Assert.Null(car.animation);
+        Assert.False(car.rigidbody.isKinematic);
+        Assert.Equal(5f, car.rigidbody.velocity.x);
+        Assert.True(player.animation.IsPlaying("walk2HitAttack"));
+        Run(1.9f);
+        Assert.True(car);
+        Run(0.2f);
+        Assert.False(car);
+        Assert.Equal(1, Count("Blast(Clone)"));
+
+        // A car already hit once ("carDestroyed") goes after 1.3 s and is not counted again.
+        HowManyEnemyCursorAppears.HowManyCars = 1;
+        var wreck = Touchable("Wreck", "carDestroyed", 1.5f);
+        Add<Rigidbody>(wreck, r => r.isKinematic = true);
+        Run(1.2f);
+        Assert.True(wreck);
+        Run(0.2f);
+        Assert.False(wreck);
+        Assert.Equal(1, HowManyEnemyCursorAppears.HowManyCars);
+    }
+
+    [Fact]
+    public void AJumpFromTheButtonOrSpaceReturnsTheAnimalToItsRestingHeight()
+    {
+        var player = Player(0f, "GoatJumpAnimation");
+        player.transform.position = new Vector3(0f, 0.9f, 0f);
+        Add<JumpingScript>(player, j => j.GoatAnimationGameObject = player.transform);
+        var button = Make("JumpButton", 0.9f, 0.1f, 0f, typeof(GUITexture));
+        button.transform.localScale = new Vector3(0.1f, 0.1f, 1f);
+        Add<JumpScript>(button, j => j.GoatAnimationGameObject = player.transform);
+
+        Run(0.1f);
+        Input.SetTouch(new Vector2(0.1f * Screen.width, 0.1f * Screen.height));
+        Run(0.1f);
+        Input.SetTouch(null);
+        Run(0.1f);
+        Assert.False(JumpingScript.jump);
+        Input.SetTouch(new Vector2(0.9f * Screen.width, 0.1f * Screen.height));
+        Run(0.1f);
+        Assert.True(JumpingScript.jump && JumpingScript.JumpAnimationIsPlaying);
+        Assert.True(player.animation.IsPlaying("GoatJumpAnimation"));
+        Input.SetTouch(null);
+        player.transform.position = new Vector3(0f, 3f, 0f);
+        Run(0.6f);
+        Assert.False(JumpingScript.JumpAnimationIsPlaying);
+        Assert.Equal(3f, player.transform.position.y);
+        Run(0.3f);
+        Assert.False(JumpingScript.jump);
+        Assert.Equal(0.9f, player.transform.position.y);
+
+        Hold(KeyCode.Space);
+        Run(0.4f);
+        Assert.False(JumpingScript.jump);
+        Hold(KeyCode.Space, false);
+        Engine.Frame(Step);
+        Assert.True(JumpingScript.jump);
     }
 }

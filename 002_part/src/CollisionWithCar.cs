@@ -44,6 +44,7 @@ public class CollisionWithCar : MonoBehaviour {
             col.GetComponent<Rigidbody>().isKinematic = false;
             SoundEffectsHelper.Instance.CarCollisionSoundEffect();
             CarGameObject = col.gameObject;
+            GoatIsCollidedWithCar = true;
             GoatAttack.GoatAttackAnimation = true;
             // The attack flag stays set for 0.5 seconds, then HitByGoat clears it.
             Invoke("HitByGoat",0.5f);
@@ -66,6 +67,7 @@ public class CollisionWithCar : MonoBehaviour {
             col.GetComponent<Rigidbody>().isKinematic = false;
             SoundEffectsHelper.Instance.CarCollisionSoundEffect();
             CarGameObject = col.gameObject;
+            GoatIsCollidedWithCar = true;
             GoatAttack.GoatAttackAnimation = true;
             Invoke("HitByGoat", 0.5f);
             GetComponent<Animation>().animation.Play("walk2HitAttack");

@@ -7,6 +7,7 @@ public class RunningDifferentAnimationWithSpecificEvents : MonoBehaviour
 	// Use this for initialization
 	void Start ()
     {
+        animation = GetComponent<Animation>();
     }
 	
 	// Update is called once per frame
@@ -29,5 +30,6 @@ public class RunningDifferentAnimationWithSpecificEvents : MonoBehaviour
         {
             anim = "HittingByGoatAnimatino1";
         }
+        animation.Play(anim);
     }
 }

@@ -2,6 +2,7 @@
 // that the scripts, the example and the tests call. See Engine.cs for the frame that runs them.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -33,6 +34,9 @@ namespace UnityEngine
         }
 
         public static void DestroyImmediate(Object obj) => Engine.DestroyNow(obj);
+
+        public static T[] FindObjectsOfType<T>() where T : Component =>
+            Engine.objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components.OfType<T>()).ToArray();
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) =>
             Engine.Instantiate(original, position, rotation);
