@@ -363,4 +363,165 @@ public class PlayTests : SceneTest
         Engine.Frame(Step);
         Assert.True(JumpingScript.jump);
     }
+
+    [Fact]
+    public void BulletsAndBlastsTakeHealthUntilDeathFadesTheLevelOut()
+    {
+        var player = Controlled();
+        var health = Add<HealthScript>(player.gameObject, h => { h.hp = 3; h.ThirdPersonControllerGameObject = player.gameObject; });
+        var bar = Add<HealthProgrssBar>(Make("HealthBar"), b => b.lifeRemainingTexture = new Texture());
+        var bullet = Touchable("Bullet", "Bullet", 9f);
+        var blast = Touchable("Blast", "BlastHealthReduce", 9f);
+
+        Engine.Frame(Step);
+        Assert.False(player.GetComponent<FadeScript>().enabled);
+        Assert.Equal(81f * 1.96f, GUI.draws[1].position.width, 3);
+        bullet.transform.position = Vector3.zero;
+        Run(0.1f);
+        Assert.Equal(2, health.hp);
+        Assert.Equal(54f * 1.96f, GUI.draws[1].position.width, 3);
+        bullet.transform.position = new Vector3(9f, 0f, 0f);
+        blast.transform.position = Vector3.zero;
+        Run(0.1f);
+        Assert.Equal(1, health.hp);
+        Assert.True(player.enabled);
+
+        health.FalseTakeDamage();
+        bullet.transform.position = Vector3.zero;
+        Run(0.1f);
+        Assert.Equal(1, health.hp);
+
+        HealthScript.TakeDamage = true;
+        Touchable("Bullet", "Bullet", 0f);
+        Run(0.1f);
+        Assert.Equal(0, health.hp);
+        Assert.False(player.enabled);
+        Assert.True(player.GetComponent<Animation>().IsPlaying("death"));
+        Assert.True(player.GetComponent<FadeScript>().enabled);
+        Assert.False(bar);
+    }
+
+    [Fact]
+    public void GunsFireEveryHalfSecondWithAMuzzleFlashAndTheRocketFromItsParent()
+    {
+        Controlled(50f);
+        Effects();
+        var bullet = Engine.Prefab(Make("Bullet"));
+        var gun = Add<WeaponScriptWithRespectToParentRotation>(Make("Gun", 0f, 2f), w => w.bulletPrefab = bullet);
+        var launcher = Make("Launcher", 10f, 1f);
+        Add<WeaponScriptWithRespectToParentRotation>(Make("RBG", 10f, 3f), w => w.bulletPrefab = bullet).transform.parent = launcher.transform;
+
+        Run(0.6f);
+        Assert.Equal(4, Count("Bullet(Clone)"));
+        Assert.Equal(2, Count("GunFire(Clone)"));
+        var shots = Array.ConvertAll(UnityEngine.Object.FindObjectsOfType<Transform>(), t => t.name == "Bullet(Clone)" ? t.position.y : 0f);
+        Assert.Equal(2, Array.FindAll(shots, y => y == 2f).Length);
+        Assert.Equal(2, Array.FindAll(shots, y => y == 1f).Length);
+        gun.enabled = false;
+        Run(1f);
+        Assert.Equal(6, Count("Bullet(Clone)"));
+    }
+
+    [Fact]
+    public void ShotsHomeOnThePlayerHurtItAndAreRemoved()
+    {
+        var player = Controlled(0f);
+        var health = Add<HealthScript>(player.gameObject, h => { h.hp = 5; h.ThirdPersonControllerGameObject = player.gameObject; });
+        Effects();
+        GameObject Shot(string name, float x)
+        {
+            var shot = Make(name, x, 0f, 20f);
+            Add<Collider>(shot, c => c.isTrigger = true);
+            Add<ShotScript>(shot);
+            return shot;
+        }
+        var missile = Shot("MissileBullet(Clone)", 10f);
+        var straight = Shot("Bullet(Clone)", 20f);
+        var grounded = Shot("Bullet(Clone)", 40f);
+        Make("Terrain", 40f, 0f, 20f).AddComponent<Collider>();
+
+        Run(0.4f);
+        Assert.Equal(Quaternion.identity, missile.transform.rotation);
+        Assert.False(grounded);
+        Run(0.5f);
+        Assert.True(missile.transform.forward.x < -0.3f);
+        Assert.Equal(Quaternion.identity, straight.transform.rotation);
+
+        missile.transform.position = new Vector3(0f, 0f, 0.5f);
+        Run(0.1f);
+        Assert.False(missile);
+        Assert.Equal(4, health.hp);
+        Assert.Equal(1, Count("Blood(Clone)"));
+
+        PlayerPrefs.SetInt("Texture", 4);
+        straight.transform.position = new Vector3(0f, 0f, 0.5f);
+        Run(0.1f);
+        Assert.False(straight);
+        Assert.Equal(4, health.hp);
+
+        var late = Shot("Bullet(Clone)", 90f);
+        Run(5.9f);
+        Assert.True(late);
+        Run(0.2f);
+        Assert.False(late);
+    }
+
+    [Fact]
+    public void ARocketLauncherInRangeAimsAndFiresOnlyWhileItSeesThePlayer()
+    {
+        var player = Controlled(0f);
+        Effects();
+        var model = Make("Soldier");
+        var clips = Add<Animation>(model);
+        clips.AddClip("MRG_Fire_standing");
+        clips.AddClip("Combat_mode");
+        Add<RGBCharacterAnimation>(model);
+        var launcher = Make("Launcher", 0f, 0f, 15f);
+        var weapon = Add<WeaponScriptWithRespectToParentRotation>(launcher, w => { w.bulletPrefab = Engine.Prefab(Make("Rocket")); w.enabled = false; });
+        var aim = Add<EnemyScript>(launcher, e => { e.RbgRocketLauncher = true; e.Gun = launcher; e.Goat = player.gameObject; e.ObjAnimation = model; });
+        var facing = Add<RBGEnemyRotation>(Make("Holder", 30f), r => r.Enemy = true);
+        Make("Capsule");
+
+        Run(1f);
+        Assert.Equal(0.4f, clips["MRG_Fire_standing"].speed);
+        Assert.True(clips.IsPlaying("MRG_Fire_standing"));
+        Assert.InRange(launcher.transform.forward.z, 0.99f, 1f);
+        Assert.True(weapon.enabled);
+        Assert.InRange(facing.transform.eulerAngles.y, 269.9f, 270.1f);
+
+        var wall = Make("Wall", 0f, 0f, 7f);
+        Add<Collider>(wall);
+        Run(0.1f);
+        Assert.False(weapon.enabled);
+
+        UnityEngine.Object.Destroy(wall);
+        Run(0.1f);
+        Assert.True(weapon.enabled);
+        player.transform.position = new Vector3(0f, 0f, 40f);
+        Run(0.1f);
+        Assert.False(weapon.enabled);
+        Assert.True(clips.IsPlaying("Combat_mode"));
+    }
+
+    [Fact]
+    public void ACarStruckByThePlayerStopsItsGun()
+    {
+        Controlled(0f);
+        var car = Make("Car", 30f);
+        var clips = Add<Animation>(car);
+        clips.AddClip("Car8");
+        Add<Collider>(car);
+        var gun = Make("Gun");
+        var aim = Add<EnemyScript>(gun, e => { e.Goat = gun; e.Gun = gun; });
+        var weapon = Add<WeaponScriptWithRespectToParentRotation>(gun, w => w.enabled = false);
+        var holder = Add<RBGEnemyRotation>(Make("Holder", 99f));
+        Make("Capsule", 99f);
+        Add<DisablesTheCarGunIfItIsCollidedWithRhino>(car, d => { d.Gun = gun; d.GunHolder = holder.gameObject; });
+
+        Engine.Frame(Step);
+        Assert.Equal(0.7f, clips["Car8"].speed);
+        car.transform.position = new Vector3(0.5f, 0f, 0f);
+        Engine.Frame(Step);
+        Assert.False(aim.enabled || weapon.enabled || holder.enabled);
+    }
 }
