@@ -524,4 +524,126 @@ public class PlayTests : SceneTest
         Engine.Frame(Step);
         Assert.False(aim.enabled || weapon.enabled || holder.enabled);
     }
+
+    [Fact]
+    public void FadesRiseThenLoadScoreGameOverOrLevelComplete()
+    {
+        foreach (var (name, fade, level) in new[] { ("EndPoint", typeof(FadeScript), "Score"), ("Fader", typeof(FadeScript), "GameOver"), ("GOAT", typeof(FadeScript1), "LevelComplete") })
+        {
+            Make(name, 0f, 0f, 0f, fade);
+            Run(3f);
+            Assert.InRange(GUI.draws[0].color.a, 0.58f, 0.62f);
+            Assert.NotEqual(level, Application.loadedLevelName);
+            Run(0.6f);
+            Assert.Equal(level, Application.loadedLevelName);
+        }
+    }
+
+    [Fact]
+    public void ResultsCapTheScoreAtTheLevelsTargetAndSayWhyTheLevelEnded()
+    {
+        PlayerPrefs.SetInt("WhichLevel", 1);
+        CoinCollection.HowMuchScore1 = 900;
+        Patrolling.HowMuchEnemyKilled = 3;
+        HowManyEnemyCursorAppears.TotalEnemies = 4;
+        HealthScript.LookHp = 0;
+        var results = Add<GameOve_HowMuchScoreYouHaveToMake_AndWhatYouMake>(Make("Results", 0f, 0f, 0f, typeof(GUIText)));
+        var why = Add<YouAreKilledOrNot>(Make("TextYouAreKilledOrNot", 0f, 0f, 0f, typeof(GUIText)));
+
+        Engine.Frame(Step);
+        Assert.Equal(" Score : 700/700\n\n Kill Enemies :3/4", results.guiText.text);
+        Assert.Equal(700, CoinCollection.HowMuchScore1);
+        Assert.Equal("\"You are Killed\"", why.guiText.text);
+        HealthScript.LookHp = 2;
+        CoinCollection.HowMuchScore1 = 650;
+        Engine.Frame(Step);
+        Assert.Equal(" Score : 650/700\n\n Kill Enemies :3/4", results.guiText.text);
+        Assert.Equal("\"Time's Up\"", why.guiText.text);
+    }
+
+    [Fact]
+    public void EffectsSpawnWhereAskedAndGoAfterTheirTime()
+    {
+        var effects = Effects();
+        Make("KGFMapSystem").AddComponent<DestroyGameObjectAfterOneSecond>();
+        Engine.Frame(Step);
+        Assert.Null(GameObject.Find("KGFMapSystem"));
+
+        var at = new Vector3(1f, 1f, 1f);
+        foreach (var spawn in new Action<Vector3>[] { effects.CollisionWithMetalEffect, effects.WaterSprayEffect, effects.WoodBlastEffect, effects.BlastEffect, effects.BloodEffect,
+            effects.GunFireEffect, effects.WallDestroyEffect, effects.CartonFightEffect, effects.BloodFallDownEffect, effects.AbstractEffect })
+            spawn(at);
+        foreach (var name in new[] { "Water", "Wood", "Blast", "Blood", "GunFire", "Wall", "Carton", "Abstract1" })
+            Assert.Equal(1f, GameObject.Find(name + "(Clone)").transform.position.y);
+        Assert.Equal(3f, GameObject.Find("Metal(Clone)").transform.position.y);
+        Assert.Equal(2.03f, GameObject.Find("BloodFall(Clone)").transform.position.y);
+        Run(0.95f);
+        Assert.Equal(10, UnityEngine.Object.FindObjectsOfType<ParticleSystem>().Length);
+        Run(0.1f);
+        Assert.Equal(1, UnityEngine.Object.FindObjectsOfType<ParticleSystem>().Length);
+        Assert.NotNull(GameObject.Find("Abstract1(Clone)"));
+        Run(1f);
+        Assert.Empty(UnityEngine.Object.FindObjectsOfType<ParticleSystem>());
+    }
+
+    [Fact]
+    public void HudHelpersShowTheFrameRateSizeTheirTextAndBlink()
+    {
+        var fps = Add<ShowFps>(Make("Fps"));
+        Screen.width = 1000;
+        Screen.height = 660;
+        var sizes = new[] { "Text", "TimerText", "Score", "Other", "GUITextNotEfficient" };
+        foreach (var name in sizes)
+            Add<GUITextSize>(Make(name, 0f, 0f, 0f, typeof(GUIText)));
+        var blink = Add<GUITextureAnimation>(Make("Blink", 0f, 0f, 0f, typeof(GUIText))).guiText;
+
+        Run(0.45f);
+        Assert.Equal(new[] { 36, 36, 25, 59, 66 }, Array.ConvertAll(sizes, n => GameObject.Find(n).guiText.fontSize));
+        Assert.Equal(Color.white, blink.color);
+        Assert.Null(GameObject.Find("FPS Display"));
+        Run(0.15f);
+        Assert.Equal(Color.blue, blink.color);
+        Run(0.5f);
+        Assert.Equal(Color.red, blink.color);
+        var display = GameObject.Find("FPS Display").guiText;
+        Assert.Matches(@"^1\d\.\dms 6\d\.\d\dFPS$", display.text);
+        fps.enabled = false;
+        Assert.False(display);
+    }
+
+    [Fact]
+    public void MoversGoForwardAtMaxSpeedOrAtSpeedTimesDirectionUnlessKinematic()
+    {
+        var forward = Add<MoveForward>(Make("Shell"));
+        forward.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
+        var moving = Add<MoveScript>(Make("Plane"), _ => Add<Rigidbody>(_.gameObject));
+        var parked = Add<MoveScript>(Make("Parked"), _ => Add<Rigidbody>(_.gameObject, r => r.isKinematic = true));
+
+        Run(1f);
+        Assert.InRange(forward.transform.position.x, 4.99f, 5.01f);
+        Assert.InRange(moving.transform.position.x, -10.01f, -9.99f);
+        Assert.Equal(Vector3.zero, parked.rigidbody.velocity);
+        Assert.Equal(0f, parked.transform.position.x);
+    }
+
+    [Fact]
+    public void KeysQWERPickTheAnimationPlayed()
+    {
+        var model = Add<Animation>(Make("Model"));
+        foreach (var clip in new[] { "idle", "WalkAnimation", "RunningAnimation", "HittingByGoatAnimatino1" })
+            model.AddClip(clip);
+        Add<RunningDifferentAnimationWithSpecificEvents>(model.gameObject);
+
+        Engine.Frame(Step);
+        Assert.True(model.IsPlaying("RunningAnimation"));
+        foreach (var (keys, clip) in new[] { (new[] { KeyCode.Q }, "idle"), (new[] { KeyCode.W }, "WalkAnimation"), (new[] { KeyCode.R }, "HittingByGoatAnimatino1"),
+            (new[] { KeyCode.E }, "RunningAnimation"), (new[] { KeyCode.Q, KeyCode.E }, "RunningAnimation") })
+        {
+            Array.ForEach(keys, k => Hold(k));
+            Engine.Frame(Step);
+            Array.ForEach(keys, k => Hold(k, false));
+            Engine.Frame(Step);
+            Assert.True(model.IsPlaying(clip));
+        }
+    }
 }
