@@ -21,6 +21,13 @@ public abstract class SceneTest
         HZVideoAd.shown = 0;
         HZInterstitialAd.available.Clear();
         HZInterstitialAd.shown = 0;
+        // The scripts' flags as a new start of the game has them.
+        MenuButtons.Music1 = MenuButtons.Sound = MenuButtons.AutoFireFunctionality = true;
+        HealthScript.TakeDamage = true;
+        CollisionWithCar.GoatIsCollidedWithCar = false;
+        GoatAttack.GoatAttackAnimation = GoatAttack.GoatAttackedtheLookOnTarget = false;
+        JumpingScript.jump = JumpingScript.JumpAnimationIsPlaying = JumpScript.JumpButtonIsPressed = false;
+        ThidPersonExampleController.MovingTowardsTheLockOnTarget = false;
     }
 
     protected static GameObject Make(string name, float x = 0f, float y = 0f, float z = 0f, params Type[] components)
