@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 public class MenuTests : SceneTest
@@ -166,5 +167,122 @@ public class MenuTests : SceneTest
         }
         Assert.Equal(3, PlayerPrefs.GetInt("b_Value"));
         Assert.Equal("Quit", Engine.log[Engine.log.Count - 1]);
+    }
+
+    [Fact]
+    public void LinkButtonsOpenTheirStorePages()
+    {
+        foreach (var (name, role) in new (string, Action<MenuButtons>)[] { ("RateUs", b => b.RateUsButton = true), ("More", b => b.MoreGamesButton = true),
+            ("Tank Assassin", b => b.GameLinkButton = true), ("Tank", b => b.GameLinkButton = true), ("Goat", b => b.GoatGame_AD = true), ("Dog", b => b.DogGame_AD = true) })
+            Click(Button(name, role, 0.1f + 0.15f * Engine.log.Count).gameObject);
+
+        var opened = Engine.log.FindAll(line => line.StartsWith("OpenURL https://play.google.com/store/apps/"));
+        Assert.Equal(6, opened.Count);
+        Assert.Equal(opened[0], opened[1]);
+        Assert.Equal(5, new System.Collections.Generic.HashSet<string>(opened).Count);
+    }
+
+    [Fact]
+    public void PauseShowsTheFirstReadyAdStopsTheGameAndResumeUndoesIt()
+    {
+        PlayerPrefs.SetInt("Menu", 1);
+        var music = Add<AudioSource>(Make("Music"));
+        GameObject pauseMenu = Make("PauseMenu"), controls = Make("Controls"), timer = Make("Timer");
+        var clicked = new Texture();
+        var pause = Button<MenuButtons>("Pause", b => { b.PauseUnpauseButton = true; b.PauseMenu = pauseMenu; b.ControlForPause = controls; b.Timer = timer; b.ClickTexture = clicked; }, 0.9f, 0.9f);
+        var idle = pause.guiTexture.texture;
+        var resume = Button<MenuButtons>("Resume", b => { b.ResumeButton = true; b.PauseMenu = Make("ResumeMenu"); });
+        HZVideoAd.fetch("default");
+        HZInterstitialAd.fetch("default");
+
+        Engine.Frame(Step);
+        Assert.True(music.isPlaying);
+        Assert.False(pauseMenu.activeSelf);
+        foreach (var (video, interstitial, unity) in new[] { (1, 0, 0), (1, 1, 0), (1, 1, 1) })
+        {
+            Click(pause.gameObject);
+            Assert.Equal((video, interstitial, unity), (HZVideoAd.shown, HZInterstitialAd.shown, Advertisement.shown));
+            Assert.Equal(0f, Time.timeScale);
+            Assert.True(pauseMenu.activeSelf);
+            Assert.False(controls.activeSelf || timer.activeSelf || music.isPlaying);
+            Assert.Equal(clicked, pause.guiTexture.texture);
+            Click(pause.gameObject);
+            Assert.Equal(1f, Time.timeScale);
+            Assert.False(pauseMenu.activeSelf);
+            Assert.True(controls.activeSelf && timer.activeSelf && music.isPlaying);
+            Assert.Equal(idle, pause.guiTexture.texture);
+            if (interstitial == 1)
+                Advertisement.Initialize("test");
+        }
+
+        Click(pause.gameObject);
+        Click(resume.gameObject);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(music.isPlaying);
+        Assert.Equal(idle, pause.guiTexture.texture);
+    }
+
+    [Fact]
+    public void TogglesSwapTheirTexturesAndFlipMusicAndSound()
+    {
+        MenuButtons.Music1 = MenuButtons.Sound = false;
+        var music = Add<AudioSource>(Make("Music"));
+        var clicked = new Texture();
+        var touchMusic = Button<MenuButtons>("MusicButton", b => { b.MusicOnOffButton = true; b.ClickTexture = clicked; }, 0.1f);
+        var menuMusic = Button<MenuButtons>("MenuMusic", b => { b.MenuMusicOnOffButton = true; b.ClickTexture = clicked; }, 0.3f);
+        var sound = Button<MenuButtons>("Sound", b => { b.SoundOnOfButton = true; b.ClickTexture = clicked; }, 0.5f);
+        var target = Button<MenuButtons>("AutoTarget", b => { b.AutoTargetButton = true; b.ClickTexture = clicked; }, 0.7f);
+        var steering = Button<MenuButtons>("Steering", b => { b.SteeringAndButtonButton = true; b.ClickTexture = clicked; }, 0.9f);
+        var looks = Array.ConvertAll(new[] { touchMusic, menuMusic, sound, target, steering }, b => b.guiTexture.texture);
+
+        Engine.Frame(Step);
+        Assert.False(music.isPlaying);
+        Assert.All(new[] { menuMusic, sound, target }, b => Assert.Equal(clicked, b.guiTexture.texture));
+
+        Input.SetTouch(new Vector2(0.1f * Screen.width, 0.5f * Screen.height));
+        Engine.Frame(Step);
+        Input.SetTouch(null);
+        Engine.Frame(Step);
+        Assert.True(MenuButtons.Music1 && music.isPlaying);
+        Assert.Equal(looks[0], touchMusic.guiTexture.texture);
+        Input.SetTouch(new Vector2(0.1f * Screen.width, 0.5f * Screen.height));
+        Engine.Frame(Step);
+        Assert.False(MenuButtons.Music1 || music.isPlaying);
+        Assert.Equal(clicked, touchMusic.guiTexture.texture);
+
+        Click(menuMusic.gameObject);
+        Click(sound.gameObject);
+        Click(steering.gameObject);
+        Assert.True(MenuButtons.Music1 && MenuButtons.Sound);
+        Assert.False(music.isPlaying);
+        Assert.Equal(looks[1], menuMusic.guiTexture.texture);
+        Assert.Equal(looks[2], sound.guiTexture.texture);
+        Assert.Equal(looks[4], steering.guiTexture.texture);
+        Click(sound.gameObject);
+        Assert.False(MenuButtons.Sound);
+        Assert.Equal(clicked, sound.guiTexture.texture);
+
+        MenuButtons.AutoFireFunctionality = false;
+        Load("Level");
+        var restored = Button<MenuButtons>("AutoTarget", b => { b.AutoTargetButton = true; b.ClickTexture = clicked; });
+        var look = restored.guiTexture.texture;
+        Engine.Frame(Step);
+        Assert.Equal(look, restored.guiTexture.texture);
+    }
+
+    [Fact]
+    public void AdsAreSetUpOnlyInMenuView()
+    {
+        foreach (var menu in new[] { 1, 0 })
+        {
+            PlayerPrefs.SetInt("Menu", menu);
+            Load("Level");
+            Button<MenuButtons>("Play", b => b.PlayButton = true);
+            Engine.Frame(Step);
+            bool setUp = menu == 0;
+            Assert.Equal(setUp, Advertisement.isInitialized);
+            Assert.Equal(setUp, HeyzapAds.started);
+            Assert.Equal(setUp, HZVideoAd.isAvailable("default") && HZInterstitialAd.isAvailable("default"));
+        }
     }
 }

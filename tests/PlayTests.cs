@@ -580,7 +580,7 @@ public class PlayTests : SceneTest
         Run(0.95f);
         Assert.Equal(10, UnityEngine.Object.FindObjectsOfType<ParticleSystem>().Length);
         Run(0.1f);
-        Assert.Equal(1, UnityEngine.Object.FindObjectsOfType<ParticleSystem>().Length);
+        Assert.Single(UnityEngine.Object.FindObjectsOfType<ParticleSystem>());
         Assert.NotNull(GameObject.Find("Abstract1(Clone)"));
         Run(1f);
         Assert.Empty(UnityEngine.Object.FindObjectsOfType<ParticleSystem>());
