@@ -285,4 +285,167 @@ public class MenuTests : SceneTest
             Assert.Equal(setUp, HZVideoAd.isAvailable("default") && HZInterstitialAd.isAvailable("default"));
         }
     }
+
+    [Fact]
+    public void StageSelectUnlocksStagesUpToTheSavedLevelAndLoadsAnUnlockedOne()
+    {
+        PlayerPrefs.SetInt("WhichLevel", 2);
+        var locked = new Texture();
+        var looks = new Texture[10];
+        var stages = new Transform[10];
+        for (int i = 0; i < 10; i++)
+        {
+            looks[i] = new Texture();
+            stages[i] = Button<GUITexture>("Stage" + (i + 1), null, 0.05f + 0.1f * i).transform;
+        }
+        var select = Add<StagesEnables>(Make("Stages"), s => { s.StagesObjects = stages; s.StageTexture = looks; s.LookTexture = locked; s.Loading = Make("Loading"); });
+
+        Engine.Frame(Step);
+        Assert.Equal(1, PlayerPrefs.GetInt("Menu"));
+        Assert.Equal(new[] { looks[0], looks[1], looks[2], locked, locked, locked, locked, locked, locked, locked },
+            Array.ConvertAll(stages, s => s.guiTexture.texture));
+        Click(stages[5].gameObject);
+        Assert.Equal("", Application.loadedLevelName);
+        Assert.False(select.Loading.activeSelf);
+
+        var pressed = stages[2].guiTexture;
+        Click(stages[2].gameObject);
+        Assert.Equal("Level", Application.loadedLevelName);
+        Assert.True(select.Loading.activeSelf);
+        Assert.Equal(0.4f, pressed.color.a);
+    }
+
+    [Fact]
+    public void TheShopPagesThroughFourRhinosAndItsButtonsLoadTheirScenes()
+    {
+        var rhinos = new GameObject[4];
+        for (int i = 0; i < 4; i++)
+        {
+            rhinos[i] = Make("Rhino" + (i + 1));
+            Make("Model").transform.parent = rhinos[i].transform;
+        }
+        Action<Button_Which_Show_Rhino_OneByOne> pager = b => { b.Rhino1 = rhinos[0]; b.Rhino2 = rhinos[1]; b.Rhino3 = rhinos[2]; b.Rhino4 = rhinos[3]; };
+        var next = Button("Next Button", pager, 0.9f).gameObject;
+        var back = Button("Back Button", pager, 0.1f).gameObject;
+        var texts = Array.ConvertAll(new[] { "DifferentRhinoName", "DifferentRhinoText", "PriceText" }, n => Make(n, 0f, 0f, 0f, typeof(GUIText)).guiText);
+        Add<InAppPurchase_Description>(Make("Description"), d => { d.RhinoName = texts[0].gameObject; d.RhinoDescription = texts[1].gameObject; d.Price = texts[2].gameObject; });
+        int Shown() => Array.FindIndex(rhinos, r => r.transform.GetChild(0).gameObject.activeSelf);
+
+        Engine.Frame(Step);
+        Assert.Equal(0, Shown());
+        Assert.Equal("1$", texts[2].text);
+        string first = texts[0].text;
+        foreach (var (button, shown) in new[] { (next, 1), (next, 2), (next, 3), (next, 0), (back, 3), (back, 2) })
+        {
+            Click(button);
+            Assert.Equal(shown, Button_Which_Show_Rhino_OneByOne.CounterForRhino);
+            Assert.Equal(shown, Shown());
+            Assert.Single(Array.FindAll(rhinos, r => r.transform.GetChild(0).gameObject.activeSelf));
+        }
+        Assert.Equal("2$", texts[2].text);
+        Assert.NotEqual(first, texts[0].text);
+
+        var buy = Button<BuyButton>("Buy", null).guiTexture;
+        Engine.Frame(Step);
+        Click(buy.gameObject);
+        Assert.Equal("In_App_Purchase", Application.loadedLevelName);
+        Assert.Equal(0.2f, buy.color.a);
+
+        var loading = Make("Loading");
+        var purchase = Button<InAppPurchaseBuy>("Back", b => b.Loading = loading).guiTexture;
+        Engine.Frame(Step);
+        Assert.False(loading.activeSelf);
+        Click(purchase.gameObject);
+        Assert.Equal("Level", Application.loadedLevelName);
+        Assert.True(loading.activeSelf);
+        Assert.Equal(0.2f, purchase.color.a);
+        Assert.Equal(0, PlayerPrefs.GetInt("Texture"));
+    }
+
+    [Fact]
+    public void TheLoadingScreenShowsTheLevelsTargetsAndLoadsTheLevelAfterNineSeconds()
+    {
+        PlayerPrefs.SetInt("Menu", 1);
+        PlayerPrefs.SetInt("WhichLevel", 4);
+        Time.timeScale = 0f;
+        var enemies = Array.ConvertAll(new[] { "Enemy27", "Enemy6", "Enemy99" }, n => Make(n));
+        var cars = Array.ConvertAll(new[] { "Car4A", "Car1" }, n => Make(n));
+        Add<HowManyEnemyCursorAppears>(Make("Targets"), h => { h.Eneimes = enemies; h.Cars = cars; });
+        var text = Add<InstructionAtLoadingAccordingtoLevels>(Make("InstructionText", 0f, 0f, 0f, typeof(GUIText))).guiText;
+        Add<LoadingScript>(Make("Loading"));
+
+        Engine.Frame(Step);
+        Assert.Equal(0, PlayerPrefs.GetInt("Menu"));
+        Assert.Equal(1f, Time.timeScale);
+        Engine.Frame(Step);
+        Assert.Equal(" Make Score : 2500 \n\n Kill Enemies :2 \n\n Destroy Cars :1", text.text);
+        Run(8.9f);
+        Assert.Equal("", Application.loadedLevelName);
+        Run(0.1f);
+        Assert.Equal("Level", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void LevelTargetsKeepTheirMapArrowsAndTheCountersShowWhatIsLeft()
+    {
+        GameObject Target(string name, string icon)
+        {
+            var target = Make(name);
+            Add<KGFMapIcon>(Make(icon)).transform.parent = target.transform;
+            return target;
+        }
+        GameObject Counter<T>() where T : Component
+        {
+            var root = Make("HUD");
+            var parent = Make("Counter");
+            parent.transform.parent = root.transform;
+            Add<T>(Make("Text", 0f, 0f, 0f, typeof(GUIText))).transform.parent = parent.transform;
+            return parent;
+        }
+        Engine.RegisterScene("Level", () =>
+        {
+            var enemies = new[] { Target("Enemy11", "KGFMapIcon_player_sidescroller"), Target("Enemy99", "KGFMapIcon_player_sidescroller") };
+            var cars = new[] { Target("ArmyTruck123", "KGFMapIcon_air_friend"), Target("Car1", "KGFMapIcon_air_friend") };
+            Add<HowManyEnemyCursorAppears>(Make("Targets"), h => { h.Eneimes = enemies; h.Cars = cars; });
+            Counter<TextForHowManyEneimes>();
+            Counter<TextForHowManyCars>();
+        });
+        bool Arrow(string name) => GameObject.Find(name).transform.GetChild(0).GetComponent<KGFMapIcon>().itsDataMapIcon.itsUseArrow;
+
+        PlayerPrefs.SetInt("Menu", 1);
+        PlayerPrefs.SetInt("WhichLevel", 2);
+        Load("Level");
+        Engine.Frame(Step);
+        Assert.Equal((1, 1), (HowManyEnemyCursorAppears.HowManyEnemies, HowManyEnemyCursorAppears.HowManyCars));
+        Assert.Equal(new[] { true, false, true, false }, Array.ConvertAll(new[] { "Enemy11", "Enemy99", "ArmyTruck123", "Car1" }, Arrow));
+        var counters = UnityEngine.Object.FindObjectsOfType<GUIText>();
+        Assert.Equal(new[] { " = 1", " = 1" }, Array.ConvertAll(counters, t => t.text));
+        PlayerPrefs.SetInt("Menu", 0);
+        Engine.Frame(Step);
+        Assert.All(counters, t => Assert.False(t.transform.parent.gameObject.activeSelf));
+
+        PlayerPrefs.SetInt("Menu", 1);
+        PlayerPrefs.SetInt("WhichLevel", 0);
+        Load("Level");
+        Engine.Frame(Step);
+        Assert.Equal(0, HowManyEnemyCursorAppears.HowManyEnemies);
+        Assert.False(Arrow("Car1") || Arrow("ArmyTruck123"));
+        Assert.Single(UnityEngine.Object.FindObjectsOfType<TextForHowManyEneimes>());
+        Assert.Empty(UnityEngine.Object.FindObjectsOfType<TextForHowManyCars>());
+    }
+
+    [Fact]
+    public void OneAdShowsAtSceneStartAsSoonAsOneIsReady()
+    {
+        Add<ShowHeyzabAndUnityAdds>(Make("Ads"));
+        Run(0.1f);
+        Assert.Equal(1, ShowHeyzabAndUnityAdds.Counter);
+        HZVideoAd.fetch("default");
+        HZInterstitialAd.fetch("default");
+        Run(0.1f);
+        Assert.Equal((1, 0), (HZVideoAd.shown, HZInterstitialAd.shown));
+        Advertisement.Initialize("test");
+        Run(0.1f);
+        Assert.Equal((1, 0, 0), (HZVideoAd.shown, HZInterstitialAd.shown, Advertisement.shown));
+    }
 }
