@@ -437,15 +437,22 @@ public class MenuTests : SceneTest
     [Fact]
     public void OneAdShowsAtSceneStartAsSoonAsOneIsReady()
     {
-        Add<ShowHeyzabAndUnityAdds>(Make("Ads"));
-        Run(0.1f);
-        Assert.Equal(1, ShowHeyzabAndUnityAdds.Counter);
+        int started = ShowHeyzabAndUnityAdds.Counter;
         HZVideoAd.fetch("default");
         HZInterstitialAd.fetch("default");
-        Run(0.1f);
-        Assert.Equal((1, 0), (HZVideoAd.shown, HZInterstitialAd.shown));
+        foreach (var shown in new[] { (1, 0, 0), (1, 1, 0), (1, 1, 0) })
+        {
+            Load("Level");
+            Add<ShowHeyzabAndUnityAdds>(Make("Ads"));
+            Run(0.1f);
+            Assert.Equal(shown, (HZVideoAd.shown, HZInterstitialAd.shown, Advertisement.shown));
+        }
+        Assert.Equal(started + 3, ShowHeyzabAndUnityAdds.Counter);
+        HZVideoAd.fetch("default");
         Advertisement.Initialize("test");
         Run(0.1f);
-        Assert.Equal((1, 0, 0), (HZVideoAd.shown, HZInterstitialAd.shown, Advertisement.shown));
+        Assert.Equal((1, 1, 1), (HZVideoAd.shown, HZInterstitialAd.shown, Advertisement.shown));
+        Run(0.1f);
+        Assert.Equal(1, Advertisement.shown);
     }
 }

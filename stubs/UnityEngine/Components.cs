@@ -128,7 +128,7 @@ namespace UnityEngine
     {
         public bool isKinematic;
         public Vector3 velocity;
-        public Vector3 angularVelocity;
+        internal Vector3 angularVelocity;
         public RigidbodyConstraints constraints;
 
         public void AddForce(Vector3 force) => velocity += force;

@@ -9,7 +9,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; private set; }
-        public static float time { get; private set; }
+        internal static float time { get; private set; }
         public static float realtimeSinceStartup { get; private set; }
         public static float timeScale = 1f;
 
@@ -178,7 +178,7 @@ namespace UnityEngine
 
     public enum HideFlags { HideAndDontSave = 61 }
 
-    public enum RigidbodyConstraints { None = 0, FreezeAll = 126 }
+    public enum RigidbodyConstraints { None = 0 }
 
     public enum ScaleMode { StretchToFill }
 
