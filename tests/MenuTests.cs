@@ -220,6 +220,15 @@ public class MenuTests : SceneTest
         Assert.Equal(1f, Time.timeScale);
         Assert.True(music.isPlaying);
         Assert.Equal(idle, pause.guiTexture.texture);
+
+        // The Tutorial keeps its HUD while paused.
+        Load("Tutorial");
+        controls = Make("Controls");
+        pause = Button<MenuButtons>("Pause", b => { b.PauseUnpauseButton = true; b.PauseMenu = Make("PauseMenu"); b.ControlForPause = controls; });
+        Engine.Frame(Step);
+        Click(pause.gameObject);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.True(controls.activeSelf && pause.PauseMenu.activeSelf);
     }
 
     [Fact]
