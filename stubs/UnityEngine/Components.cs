@@ -35,7 +35,7 @@ namespace UnityEngine
                 if (value == isEnabled)
                     return;
                 isEnabled = value;
-                if (this is MonoBehaviour script && script.awoken && gameObject.activeInHierarchy)
+                if (this is MonoBehaviour script && script.awoken)
                     Engine.Send(script, value ? "OnEnable" : "OnDisable");
             }
         }
