@@ -29,9 +29,12 @@ public class MenuTests : SceneTest
         Make("Quit").transform.parent = menu;
         var star = Moving("Star", 0.5f, 0.8f, 0.1f, null, e => e.Star = true).gameObject;
 
-        Engine.Frame(Step);
-        // Start's Fade has brought the settings panel to 0.5; the buttons wait hidden up high.
-        Assert.True(levels.position.x >= 0.5f);
+        // SelectLevel loads at timeScale 0 after a pause; Start's Fade still ends, with the settings
+        // panel at 0.5, and the buttons wait hidden up high.
+        Time.timeScale = 0f;
+        Assert.True(System.Threading.Tasks.Task.Run(() => Engine.Frame(Step)).Wait(5000));
+        Time.timeScale = 1f;
+        Assert.Equal(0.5f, levels.position.x);
         Assert.True(menu.position.y > 1.2f);
         Assert.False(level1.activeSelf || play.activeSelf || music.activeSelf);
         Assert.Equal(1.09f, level1.transform.position.y);
@@ -172,14 +175,18 @@ public class MenuTests : SceneTest
     [Fact]
     public void LinkButtonsOpenTheirStorePages()
     {
-        foreach (var (name, role) in new (string, Action<MenuButtons>)[] { ("RateUs", b => b.RateUsButton = true), ("More", b => b.MoreGamesButton = true),
-            ("Tank Assassin", b => b.GameLinkButton = true), ("Tank", b => b.GameLinkButton = true), ("Goat", b => b.GoatGame_AD = true), ("Dog", b => b.DogGame_AD = true) })
-            Click(Button(name, role, 0.1f + 0.15f * Engine.log.Count).gameObject);
-
-        var opened = Engine.log.FindAll(line => line.StartsWith("OpenURL https://play.google.com/store/apps/"));
-        Assert.Equal(6, opened.Count);
-        Assert.Equal(opened[0], opened[1]);
-        Assert.Equal(5, new System.Collections.Generic.HashSet<string>(opened).Count);
+        const string store = "OpenURL https://play.google.com/store/apps/", studio = store + "developer?id=Example+Studio";
+        float x = 0f;
+        foreach (var (name, role, page) in new (string, Action<MenuButtons>, string)[] { ("RateUs", b => b.RateUsButton = true, studio),
+            ("More", b => b.MoreGamesButton = true, studio), ("Tank Assassin", b => b.GameLinkButton = true, store + "details?id=com.example.tank.assassin"),
+            ("Tank", b => b.GameLinkButton = true, store + "details?id=com.example.tank.game.free"),
+            ("Goat", b => b.GoatGame_AD = true, store + "details?id=com.example.crazy.goat.sim.rampage.free"),
+            ("Dog", b => b.DogGame_AD = true, store + "details?id=com.example.police.dog.chase.whistler") })
+        {
+            Engine.log.Clear();
+            Click(Button(name, role, x += 0.15f).gameObject);
+            Assert.Equal(new[] { page }, Engine.log);
+        }
     }
 
     [Fact]
@@ -191,7 +198,7 @@ public class MenuTests : SceneTest
         var clicked = new Texture();
         var pause = Button<MenuButtons>("Pause", b => { b.PauseUnpauseButton = true; b.PauseMenu = pauseMenu; b.ControlForPause = controls; b.Timer = timer; b.ClickTexture = clicked; }, 0.9f, 0.9f);
         var idle = pause.guiTexture.texture;
-        var resume = Button<MenuButtons>("Resume", b => { b.ResumeButton = true; b.PauseMenu = Make("ResumeMenu"); });
+        var resume = Button<MenuButtons>("Resume", b => { b.ResumeButton = true; b.PauseMenu = pauseMenu; b.ControlForPause = controls; b.Timer = timer; });
         HZVideoAd.fetch("default");
         HZInterstitialAd.fetch("default");
 
@@ -218,8 +225,13 @@ public class MenuTests : SceneTest
         Click(pause.gameObject);
         Click(resume.gameObject);
         Assert.Equal(1f, Time.timeScale);
-        Assert.True(music.isPlaying);
+        Assert.False(pauseMenu.activeSelf);
+        Assert.True(controls.activeSelf && timer.activeSelf && music.isPlaying);
         Assert.Equal(idle, pause.guiTexture.texture);
+        Click(pause.gameObject);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.True(pauseMenu.activeSelf);
+        Click(resume.gameObject);
 
         // The Tutorial keeps its HUD while paused.
         Load("Tutorial");
@@ -234,49 +246,44 @@ public class MenuTests : SceneTest
     [Fact]
     public void TogglesSwapTheirTexturesAndFlipMusicAndSound()
     {
-        MenuButtons.Music1 = MenuButtons.Sound = false;
-        var music = Add<AudioSource>(Make("Music"));
         var clicked = new Texture();
-        var touchMusic = Button<MenuButtons>("MusicButton", b => { b.MusicOnOffButton = true; b.ClickTexture = clicked; }, 0.1f);
-        var menuMusic = Button<MenuButtons>("MenuMusic", b => { b.MenuMusicOnOffButton = true; b.ClickTexture = clicked; }, 0.3f);
-        var sound = Button<MenuButtons>("Sound", b => { b.SoundOnOfButton = true; b.ClickTexture = clicked; }, 0.5f);
-        var target = Button<MenuButtons>("AutoTarget", b => { b.AutoTargetButton = true; b.ClickTexture = clicked; }, 0.7f);
-        var steering = Button<MenuButtons>("Steering", b => { b.SteeringAndButtonButton = true; b.ClickTexture = clicked; }, 0.9f);
-        var looks = Array.ConvertAll(new[] { touchMusic, menuMusic, sound, target, steering }, b => b.guiTexture.texture);
+        var roles = new Action<MenuButtons>[] { b => b.MusicOnOffButton = true, b => b.MenuMusicOnOffButton = true, b => b.SoundOnOfButton = true,
+            b => b.AutoTargetButton = true, b => b.SteeringAndButtonButton = true, b => b.PlayButton = true };
+        foreach (var on in new[] { false, true })
+        {
+            Load("Level");
+            MenuButtons.Music1 = MenuButtons.Sound = MenuButtons.AutoFireFunctionality = on;
+            var music = Add<AudioSource>(Make("Music"));
+            float x = -0.05f;
+            var buttons = Array.ConvertAll(roles, role => Button<MenuButtons>("Button", b => { role(b); b.ClickTexture = clicked; }, x += 0.15f));
+            var looks = Array.ConvertAll(buttons, b => b.guiTexture.texture);
+            Texture Look(int i, bool pressed) => pressed ? clicked : looks[i];
+            Texture Shown(int i) => buttons[i].guiTexture.texture;
+            void Touch(bool music1)
+            {
+                Input.SetTouch(new Vector2(0.1f * Screen.width, 0.5f * Screen.height));
+                Engine.Frame(Step);
+                Input.SetTouch(null);
+                Engine.Frame(Step);
+                Assert.Equal((music1, music1), (MenuButtons.Music1, music.isPlaying));
+                Assert.Equal(Look(0, !music1), Shown(0));
+            }
 
-        Engine.Frame(Step);
-        Assert.False(music.isPlaying);
-        Assert.All(new[] { menuMusic, sound, target }, b => Assert.Equal(clicked, b.guiTexture.texture));
+            // Awake plays or stops the music and marks the music button; Start restores the others.
+            Engine.Frame(Step);
+            Assert.Equal(on, music.isPlaying);
+            Assert.Equal(new[] { Look(0, !on), Look(1, !on), Look(2, !on), Look(3, on), looks[4], looks[5] }, Array.ConvertAll(buttons, b => b.guiTexture.texture));
+            Touch(!on);
+            Touch(on);
 
-        Input.SetTouch(new Vector2(0.1f * Screen.width, 0.5f * Screen.height));
-        Engine.Frame(Step);
-        Input.SetTouch(null);
-        Engine.Frame(Step);
-        Assert.True(MenuButtons.Music1 && music.isPlaying);
-        Assert.Equal(looks[0], touchMusic.guiTexture.texture);
-        Input.SetTouch(new Vector2(0.1f * Screen.width, 0.5f * Screen.height));
-        Engine.Frame(Step);
-        Assert.False(MenuButtons.Music1 || music.isPlaying);
-        Assert.Equal(clicked, touchMusic.guiTexture.texture);
-
-        Click(menuMusic.gameObject);
-        Click(sound.gameObject);
-        Click(steering.gameObject);
-        Assert.True(MenuButtons.Music1 && MenuButtons.Sound);
-        Assert.False(music.isPlaying);
-        Assert.Equal(looks[1], menuMusic.guiTexture.texture);
-        Assert.Equal(looks[2], sound.guiTexture.texture);
-        Assert.Equal(looks[4], steering.guiTexture.texture);
-        Click(sound.gameObject);
-        Assert.False(MenuButtons.Sound);
-        Assert.Equal(clicked, sound.guiTexture.texture);
-
-        MenuButtons.AutoFireFunctionality = false;
-        Load("Level");
-        var restored = Button<MenuButtons>("AutoTarget", b => { b.AutoTargetButton = true; b.ClickTexture = clicked; });
-        var look = restored.guiTexture.texture;
-        Engine.Frame(Step);
-        Assert.Equal(look, restored.guiTexture.texture);
+            Click(buttons[1].gameObject);
+            Click(buttons[2].gameObject);
+            Click(buttons[4].gameObject);
+            Assert.Equal((!on, !on, on), (MenuButtons.Music1, MenuButtons.Sound, music.isPlaying));
+            Assert.Equal(new[] { Look(1, on), Look(2, on), clicked }, new[] { Shown(1), Shown(2), Shown(4) });
+            Click(buttons[4].gameObject);
+            Assert.Equal(looks[4], Shown(4));
+        }
     }
 
     [Fact]
@@ -413,7 +420,7 @@ public class MenuTests : SceneTest
         }
         Engine.RegisterScene("Level", () =>
         {
-            var enemies = new[] { Target("Enemy11", "KGFMapIcon_player_sidescroller"), Target("Enemy99", "KGFMapIcon_player_sidescroller") };
+            var enemies = new[] { Target("Enemy41", "KGFMapIcon_player_sidescroller"), Target("Enemy99", "KGFMapIcon_player_sidescroller") };
             var cars = new[] { Target("ArmyTruck123", "KGFMapIcon_air_friend"), Target("Car1", "KGFMapIcon_air_friend") };
             Add<HowManyEnemyCursorAppears>(Make("Targets"), h => { h.Eneimes = enemies; h.Cars = cars; });
             Counter<TextForHowManyEneimes>();
@@ -422,11 +429,11 @@ public class MenuTests : SceneTest
         bool Arrow(string name) => GameObject.Find(name).transform.GetChild(0).GetComponent<KGFMapIcon>().itsDataMapIcon.itsUseArrow;
 
         PlayerPrefs.SetInt("Menu", 1);
-        PlayerPrefs.SetInt("WhichLevel", 2);
+        PlayerPrefs.SetInt("WhichLevel", 3);
         Load("Level");
         Engine.Frame(Step);
         Assert.Equal((1, 1), (HowManyEnemyCursorAppears.HowManyEnemies, HowManyEnemyCursorAppears.HowManyCars));
-        Assert.Equal(new[] { true, false, true, false }, Array.ConvertAll(new[] { "Enemy11", "Enemy99", "ArmyTruck123", "Car1" }, Arrow));
+        Assert.Equal(new[] { true, false, true, false }, Array.ConvertAll(new[] { "Enemy41", "Enemy99", "ArmyTruck123", "Car1" }, Arrow));
         var counters = UnityEngine.Object.FindObjectsOfType<GUIText>();
         Assert.Equal(new[] { " = 1", " = 1" }, Array.ConvertAll(counters, t => t.text));
         PlayerPrefs.SetInt("Menu", 0);

@@ -1,4 +1,5 @@
 using System;
+using CnControls;
 using UnityEngine;
 using Xunit;
 
@@ -183,27 +184,32 @@ public class PlayTests : SceneTest
     }
 
     [Fact]
-    public void TheAnimalRunsRelativeToTheCameraAtItsRhinosSpeedAndIdlesWithoutInput()
+    public void TheAnimalWalksOrRunsRelativeToTheCameraAtItsRhinosSpeedAndIdlesWithoutInput()
     {
         var player = Controlled();
         // The rig looks down on the animal, so Up on the stick is the camera's heading.
         Camera.main.transform.rotation = Quaternion.Euler(30f, 90f, 0f);
         var model = player.GetComponent<Animation>();
 
-        Hold(KeyCode.UpArrow);
+        CnInputManager.tilt = new Vector2(0f, 0.5f);
         Run(0.5f);
-        Assert.InRange(player.transform.position.x, 3.9f, 4.1f);
+        Assert.InRange(player.transform.position.x, 2.4f, 2.6f);
+        Assert.True(model.IsPlaying("walk"));
+
+        CnInputManager.tilt = new Vector2(0f, 1f);
+        Run(0.5f);
+        Assert.InRange(player.transform.position.x, 6.4f, 6.6f);
+        Assert.Equal(0f, player.transform.position.y);
         Assert.InRange(player.transform.position.z, -0.01f, 0.01f);
         Assert.InRange(player.transform.forward.x, 0.99f, 1f);
         Assert.True(model.IsPlaying("run"));
 
         PlayerPrefs.SetInt("Texture", 3);
-        Hold(KeyCode.UpArrow, false);
-        Hold(KeyCode.LeftArrow);
+        CnInputManager.tilt = new Vector2(-1f, 0f);
         Run(0.5f);
         Assert.InRange(player.transform.position.z, 5.9f, 6.1f);
 
-        Hold(KeyCode.LeftArrow, false);
+        CnInputManager.tilt = default;
         Run(0.5f);
         Assert.InRange(player.transform.position.z, 5.9f, 6.1f);
         Assert.True(model.IsPlaying("idleBreathe"));
@@ -217,7 +223,7 @@ public class PlayTests : SceneTest
         Add<Collider>(Add<EnemyLockOn>(Make("LockOn")).gameObject, c => { c.radius = 20f; c.isTrigger = true; });
         Touchable("Soldier", "enemy", 0f).transform.position = new Vector3(0f, 0f, -15f);
 
-        Hold(KeyCode.RightArrow);
+        CnInputManager.tilt = new Vector2(1f, 0f);
         Run(0.5f);
         Assert.True(player.TextForLockOn.activeSelf);
         Assert.True(ThidPersonExampleController.MovingTowardsTheLockOnTarget);
@@ -254,14 +260,14 @@ public class PlayTests : SceneTest
         var crate = Touchable("Crate", "Untagged", 30f);
 
         Engine.Frame(Step);
-        Assert.Equal(far.transform, EnemyLockOn.NearestEnemy);
+        Assert.Same(far.transform, EnemyLockOn.NearestEnemy);
         near.transform.position = new Vector3(3f, 0f, 0f);
         crate.transform.position = new Vector3(1f, 0f, 0f);
         Engine.Frame(Step);
-        Assert.Equal(near.transform, EnemyLockOn.NearestEnemy);
+        Assert.Same(near.transform, EnemyLockOn.NearestEnemy);
         crate.transform.position = new Vector3(30f, 0f, 0f);
         Engine.Frame(Step);
-        Assert.Equal(near.transform, EnemyLockOn.NearestEnemy);
+        Assert.Same(near.transform, EnemyLockOn.NearestEnemy);
         far.transform.position = new Vector3(30f, 0f, 0f);
         Engine.Frame(Step);
         Assert.Null(EnemyLockOn.NearestEnemy);
@@ -507,22 +513,26 @@ public class PlayTests : SceneTest
     public void ACarStruckByThePlayerStopsItsGun()
     {
         Controlled(0f);
+        Effects();
         var car = Make("Car", 30f);
         var clips = Add<Animation>(car);
         clips.AddClip("Car8");
         Add<Collider>(car);
         var gun = Make("Gun");
         var aim = Add<EnemyScript>(gun, e => { e.Goat = gun; e.Gun = gun; });
-        var weapon = Add<WeaponScriptWithRespectToParentRotation>(gun, w => w.enabled = false);
+        var weapon = Add<WeaponScriptWithRespectToParentRotation>(gun, w => w.bulletPrefab = Engine.Prefab(Make("Bullet")));
         var holder = Add<RBGEnemyRotation>(Make("Holder", 99f));
         Make("Capsule", 99f);
         Add<DisablesTheCarGunIfItIsCollidedWithRhino>(car, d => { d.Gun = gun; d.GunHolder = holder.gameObject; });
 
         Engine.Frame(Step);
         Assert.Equal(0.7f, clips["Car8"].speed);
+        Assert.Equal(1, Count("Bullet(Clone)"));
         car.transform.position = new Vector3(0.5f, 0f, 0f);
         Engine.Frame(Step);
         Assert.False(aim.enabled || weapon.enabled || holder.enabled);
+        Run(1f);
+        Assert.Equal(1, Count("Bullet(Clone)"));
     }
 
     [Fact]

@@ -28,6 +28,7 @@ public abstract class SceneTest
         GoatAttack.GoatAttackAnimation = GoatAttack.GoatAttackedtheLookOnTarget = false;
         JumpingScript.jump = JumpingScript.JumpAnimationIsPlaying = JumpScript.JumpButtonIsPressed = false;
         ThidPersonExampleController.MovingTowardsTheLockOnTarget = false;
+        CnControls.CnInputManager.tilt = default;
     }
 
     protected static GameObject Make(string name, float x = 0f, float y = 0f, float z = 0f, params Type[] components)

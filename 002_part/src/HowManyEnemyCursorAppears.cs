@@ -210,8 +210,6 @@ public class HowManyEnemyCursorAppears : MonoBehaviour {
 			
 			for(int j = 0; j < Cars.Length; j++)
 			{
-				// Cars named here keep their arrow, but this branch has no counting else, so
-				// HowManyCars stays 0 for level 3.
 				if(Cars[j].gameObject.name != "ArmyTruck123"
 				   &&  Cars[j].gameObject.name != "Car4A1" 
 				   )
@@ -230,6 +228,9 @@ public class HowManyEnemyCursorAppears : MonoBehaviour {
 							
 						} 
 					}
+				}
+				else{
+					HowManyCars++;
 				}
 			}
 		}

@@ -43,10 +43,10 @@ public class MenuButtons : MonoBehaviour
 		public Texture ClickTexture;
 		private Texture DefaultTexture;
 		/// <summary>
-		/// Each button instance has its own copy, starting false. The pause state that counts is
-		/// Time.timeScale, which togglePause reads.
+		/// Shared by the buttons, so Resume undoes the pause button's pause; the pause button's
+		/// Awake clears it for the new scene. togglePause itself decides from Time.timeScale.
 		/// </summary>
-		private bool paused;//Pause state of the game(true - paused, false - unpaused).
+		private static bool paused;//Pause state of the game(true - paused, false - unpaused).
 		private bool Music;//Checking whether music is on or not.
 		private GameObject MusicObj;//GameObject that plays the music.
 		/// <summary>
@@ -97,7 +97,10 @@ public class MenuButtons : MonoBehaviour
 					}
 					else
 					{
-						gameObject.guiTexture.texture = ClickTexture;
+						if(MusicOnOffButton)
+						{
+							gameObject.guiTexture.texture = ClickTexture;
+						}
 						MusicObj.audio.Stop();
 					}
 				}
@@ -110,6 +113,7 @@ public class MenuButtons : MonoBehaviour
 						
 						PauseChangeTextureResumeButtonPressed=this.gameObject;
 						PauseTexture = gameObject.guiTexture.texture;
+						paused = false;
 					}
 				}
 				
@@ -333,8 +337,7 @@ public class MenuButtons : MonoBehaviour
 						if (Input.GetMouseButtonDown(0) && guiTexture.HitTest(Input.mousePosition)) 
 						{
 								
-								// This field tracks only clicks on this button. togglePause itself
-								// decides from Time.timeScale.
+								// The pause button's state: Resume undoes its pause.
 								if(paused == false)
 								{
 										// Puts the pause button back to the texture it had in

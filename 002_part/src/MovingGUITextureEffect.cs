@@ -20,10 +20,10 @@ public partial class MovingGUITextureEffect : MonoBehaviour
 		
 		void Fade(GameObject OBJ)
 		{
-				while(OBJ.transform.position.x < 0.5)
+				if(OBJ.transform.position.x < 0.5)
 				{
 						Vector3 OBJ_temp = OBJ.transform.position;
-						OBJ_temp.x += 0.01f*Time.deltaTime*0.0001f;
+						OBJ_temp.x = 0.5f;
 						OBJ.transform.position = OBJ_temp;
 				}
 		}

@@ -1,21 +1,21 @@
-// Stand-in for the CN Controls on-screen stick: the axes come from the arrow keys that the host
-// holds (UnityEngine.Input), -1, 0 or 1, as the stick would give them.
+// Stand-in for the CN Controls on-screen stick: the axes give the stick's tilt that the host sets,
+// any value from -1 to 1 on each axis, as the stick would give it.
 using UnityEngine;
 
 namespace CnControls
 {
     public static class CnInputManager
     {
+        // The stick's tilt: x is "Horizontal", y is "Vertical".
+        public static Vector2 tilt;
+
         public static float GetAxis(string axisName)
         {
             if (axisName == "Horizontal")
-                return Axis(KeyCode.RightArrow, KeyCode.LeftArrow);
+                return tilt.x;
             if (axisName == "Vertical")
-                return Axis(KeyCode.UpArrow, KeyCode.DownArrow);
+                return tilt.y;
             return 0f;
         }
-
-        static float Axis(KeyCode positive, KeyCode negative) =>
-            (Input.GetKey(positive) ? 1f : 0f) - (Input.GetKey(negative) ? 1f : 0f);
     }
 }

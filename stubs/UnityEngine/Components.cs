@@ -1,5 +1,7 @@
 // Stand-in for the Unity engine (not Unity itself): the components that the scripts use, with
 // only the members that the scripts, the example and the tests call. Nothing is rendered or heard.
+// The ground is flat and level with where a CharacterController stands: it takes up the downward
+// part of each Move, as the terrain under the controller does.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -121,7 +123,11 @@ namespace UnityEngine
 
     public class CharacterController : Collider
     {
-        public void Move(Vector3 motion) => transform.position += motion;
+        public void Move(Vector3 motion)
+        {
+            motion.y = Math.Max(motion.y, 0f);
+            transform.position += motion;
+        }
     }
 
     public class Rigidbody : Component
