@@ -172,7 +172,7 @@ namespace UnityEngine
         public static void DrawRay(Vector3 start, Vector3 dir) { }
     }
 
-    public enum KeyCode { Space = 32, E = 101, Q = 113, R = 114, W = 119, UpArrow = 273, DownArrow, RightArrow, LeftArrow, Escape = 27, Mouse0 = 323 }
+    public enum KeyCode { Space = 32, E = 101, Q = 113, R = 114, W = 119, Escape = 27, Mouse0 = 323 }
 
     public enum TouchPhase { Began, Stationary = 2 }
 
