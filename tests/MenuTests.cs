@@ -256,9 +256,9 @@ public class MenuTests : SceneTest
             var music = Add<AudioSource>(Make("Music"));
             float x = -0.05f;
             var buttons = Array.ConvertAll(roles, role => Button<MenuButtons>("Button", b => { role(b); b.ClickTexture = clicked; }, x += 0.15f));
-            var looks = Array.ConvertAll(buttons, b => b.guiTexture.texture);
+            Texture[] Shown() => Array.ConvertAll(buttons, b => b.guiTexture.texture);
+            var looks = Shown();
             Texture Look(int i, bool pressed) => pressed ? clicked : looks[i];
-            Texture Shown(int i) => buttons[i].guiTexture.texture;
             void Touch(bool music1)
             {
                 Input.SetTouch(new Vector2(0.1f * Screen.width, 0.5f * Screen.height));
@@ -266,13 +266,13 @@ public class MenuTests : SceneTest
                 Input.SetTouch(null);
                 Engine.Frame(Step);
                 Assert.Equal((music1, music1), (MenuButtons.Music1, music.isPlaying));
-                Assert.Equal(Look(0, !music1), Shown(0));
+                Assert.Equal(Look(0, !music1), Shown()[0]);
             }
 
             // Awake plays or stops the music and marks the music button; Start restores the others.
             Engine.Frame(Step);
             Assert.Equal(on, music.isPlaying);
-            Assert.Equal(new[] { Look(0, !on), Look(1, !on), Look(2, !on), Look(3, on), looks[4], looks[5] }, Array.ConvertAll(buttons, b => b.guiTexture.texture));
+            Assert.Equal(new[] { Look(0, !on), Look(1, !on), Look(2, !on), Look(3, on), looks[4], looks[5] }, Shown());
             Touch(!on);
             Touch(on);
 
@@ -280,9 +280,9 @@ public class MenuTests : SceneTest
             Click(buttons[2].gameObject);
             Click(buttons[4].gameObject);
             Assert.Equal((!on, !on, on), (MenuButtons.Music1, MenuButtons.Sound, music.isPlaying));
-            Assert.Equal(new[] { Look(1, on), Look(2, on), clicked }, new[] { Shown(1), Shown(2), Shown(4) });
+            Assert.Equal(new[] { Look(1, on), Look(2, on), clicked }, new[] { Shown()[1], Shown()[2], Shown()[4] });
             Click(buttons[4].gameObject);
-            Assert.Equal(looks[4], Shown(4));
+            Assert.Equal(looks[4], Shown()[4]);
         }
     }
 
