@@ -81,6 +81,12 @@ public class PlayTests : SceneTest
         Run(1f, 0.25f);
         Assert.Equal("0:00", text.text);
         Assert.True(fade.enabled);
+
+        PlayerPrefs.SetInt("WhichLevel", 10);
+        var level10 = Make("Level10Timer", 0f, 0f, 0f, typeof(GUIText)).guiText;
+        Add<TimerClass>(level10.gameObject, t => t.WhichContainFadeScript = fade.gameObject);
+        Engine.Frame(0.25f);
+        Assert.Equal("23:20", level10.text);
     }
 
     [Fact]
@@ -113,6 +119,8 @@ public class PlayTests : SceneTest
         Run(0.1f);
         Assert.Equal(13 + 10 + 50, CoinCollection.HowMuchScore1);
         Assert.Equal("+50", popup.guiText.text);
+        // Only the newest popup fades: eleven frames at 0.6 alpha a second.
+        Assert.InRange(popup.guiText.material.color.a, 0.85f, 0.9f);
     }
 
     [Fact]
@@ -252,7 +260,7 @@ public class PlayTests : SceneTest
     }
 
     [Fact]
-    public void LockOnTakesTheNearestEnemyInItsTriggerAndAnyLeavingClearsIt()
+    public void LockOnTakesTheNearestEnemyInItsTriggerAndItsLeavingClearsIt()
     {
         Add<Collider>(Add<EnemyLockOn>(Make("LockOn")).gameObject, c => { c.radius = 10f; c.isTrigger = true; });
         var far = Touchable("Far", "enemy", 8f);
@@ -269,6 +277,9 @@ public class PlayTests : SceneTest
         Engine.Frame(Step);
         Assert.Same(near.transform, EnemyLockOn.NearestEnemy);
         far.transform.position = new Vector3(30f, 0f, 0f);
+        Engine.Frame(Step);
+        Assert.Same(near.transform, EnemyLockOn.NearestEnemy);
+        near.transform.position = new Vector3(30f, 0f, 0f);
         Engine.Frame(Step);
         Assert.Null(EnemyLockOn.NearestEnemy);
     }
@@ -362,11 +373,14 @@ public class PlayTests : SceneTest
         Assert.False(JumpingScript.jump);
         Assert.Equal(0.9f, player.transform.position.y);
 
+        // Space jumps on release, and a jump right after landing keeps its own 0.8 s.
         Hold(KeyCode.Space);
-        Run(0.4f);
+        Engine.Frame(Step);
         Assert.False(JumpingScript.jump);
         Hold(KeyCode.Space, false);
         Engine.Frame(Step);
+        Assert.True(JumpingScript.jump);
+        Run(0.7f);
         Assert.True(JumpingScript.jump);
     }
 

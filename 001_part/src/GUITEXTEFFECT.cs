@@ -9,6 +9,9 @@ public class GUITEXTEFFECT : MonoBehaviour
 	
 	 public GameObject NameOfGameObjectWhichYouWantToUntagge;
 	
+	 // Counts the fades started, so an older fade can tell that a newer one has taken the text.
+	 int FadeCount;
+	
 	 public void OnTriggerEnter (Collider col){
 	
 	if(col.gameObject.tag == "WaterCoins"){
@@ -130,17 +133,18 @@ public IEnumerator Fade (object text1)
     // Cleared before the loop so that only a touch arriving after this point can stop this fade.
     if(SomeThingCollideWithGoat)
     	SomeThingCollideWithGoat = false; 
+    int ThisFade = ++FadeCount;
      
     
-   	// Only the newest popup keeps running: a later touch sets the flag again, so the older loop
+   	// Only the newest popup keeps running: a later touch starts a newer fade, so the older loop
    	// sees it on its next frame and stops.
    	GuiTextGameObject.guiText.text = (string)text1;
    	
     while((GuiTextGameObject.guiText.material.color.a) > 0)
     {   
-        // Set again by a newer touch while this popup is still fading; this loop then quits and
-        // leaves the text to the newer coroutine.
-        if(SomeThingCollideWithGoat){
+        // A newer touch came while this popup is still fading; this loop then quits and leaves
+        // the text to the newer coroutine.
+        if(SomeThingCollideWithGoat || ThisFade != FadeCount){
            break;
         }
     

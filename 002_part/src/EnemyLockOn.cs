@@ -42,8 +42,9 @@ public class EnemyLockOn : MonoBehaviour {
         if (col.gameObject.tag == "enemy")
         {
 
-            // Any enemy leaving the trigger clears the target, even when it is not the locked one.
-            NearestEnemy = null;
+            // Only the locked enemy leaving the trigger clears the target.
+            if (col.transform == NearestEnemy)
+                NearestEnemy = null;
         }
     }
 }

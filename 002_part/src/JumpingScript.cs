@@ -69,7 +69,7 @@ public class JumpingScript : MonoBehaviour {
 			
 		}
 		
-		if(Down == true){
+		if(Down == true && !IsInvoking("FalseUpAndDown")){
 			
 			Invoke("FalseUpAndDown",.3f);
 			

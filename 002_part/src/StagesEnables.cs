@@ -70,7 +70,7 @@ public class StagesEnables : MonoBehaviour {
 		
 		// The press checks below index StagesObjects up to 9, so the array needs at least ten
 		// entries. A stage still showing LookTexture ignores presses.
-		if(Input.GetMouseButton(0) && ((GUIElement) StagesObjects[0].GetComponent<GUITexture>()).HitTest(Input.mousePosition) && StagesObjects[0].GetComponent<GUITexture>().texture != LookTexture){
+		if(Input.GetMouseButtonDown(0) && ((GUIElement) StagesObjects[0].GetComponent<GUITexture>()).HitTest(Input.mousePosition) && StagesObjects[0].GetComponent<GUITexture>().texture != LookTexture){
 			
 			
 			if(Loading != null)

@@ -67,7 +67,7 @@ public class TimerClass : MonoBehaviour {
 		{
 			time = 1300;
 		}
-		else if(PlayerPrefs.GetInt("WhichLevel") == 9)
+		else if(PlayerPrefs.GetInt("WhichLevel") == 10)
 		{
 			time = 1400;
 		}

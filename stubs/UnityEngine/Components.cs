@@ -54,6 +54,10 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Engine.invokes.Add(new Engine.Call { owner = this, method = methodName, due = Time.time + time, repeat = repeatRate });
 
+        public bool IsInvoking(string methodName) => Engine.invokes.Exists(c => c.owner == this && c.method == methodName);
+
+        public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(c => c.owner == this && c.method == methodName);
+
         public static void print(object message) => Engine.log.Add(Convert.ToString(message));
     }
 
