@@ -325,7 +325,7 @@ public class PlayTests : SceneTest
         Assert.Equal(0, HowManyEnemyCursorAppears.HowManyCars);
         Assert.Null(car.animation);
         Assert.False(car.rigidbody.isKinematic);
-        Assert.Equal(5f, car.rigidbody.velocity.x);
+        Assert.Equal(2.5f, car.rigidbody.velocity.x);
         Assert.True(player.animation.IsPlaying("walk2HitAttack"));
         Run(1.9f);
         Assert.True(car);

@@ -49,10 +49,9 @@ public class CollisionWithCar : MonoBehaviour {
             // The attack flag stays set for 0.5 seconds, then HitByGoat clears it.
             Invoke("HitByGoat",0.5f);
             GetComponent<Animation>().animation.Play("walk2HitAttack");
-            // The push comes from the goat's world position, not from the direction between goat
-            // and car, so it depends on where the goat stands in the scene.
-            col.GetComponent<Rigidbody>().AddForce(transform.position* 5);
-            col.GetComponent<Rigidbody>().AddTorque(transform.position * 10);
+            // The push follows the direction from the goat to the car.
+            col.GetComponent<Rigidbody>().AddForce((col.transform.position - transform.position)* 5);
+            col.GetComponent<Rigidbody>().AddTorque((col.transform.position - transform.position) * 10);
 
             CarPositionForParticleEffect = col.transform.gameObject;
             // Only one car is kept in this field, so a second hit within the 2 second delay
@@ -75,8 +74,8 @@ public class CollisionWithCar : MonoBehaviour {
             {
                 col.GetComponent<Animation>().enabled = false;
             }
-            col.GetComponent<Rigidbody>().AddForce(transform.position * 5);
-            col.GetComponent<Rigidbody>().AddTorque(transform.position * 10);
+            col.GetComponent<Rigidbody>().AddForce((col.transform.position - transform.position) * 5);
+            col.GetComponent<Rigidbody>().AddTorque((col.transform.position - transform.position) * 10);
             CarPositionForParticleEffect = col.transform.gameObject;
             Invoke("DestroyCarWithBlastEffect", 1.3f);
         }

@@ -31,7 +31,8 @@ public class GoatAttack : MonoBehaviour {
             }
             GoatAttackAnimation = true; 
             GoatAnimationGameObject.animation.Play("walk2HitAttack");
-            // Both attack flags stay set for 1.2 seconds.
+            // Both attack flags stay set for 1.2 seconds after the latest touch.
+            CancelInvoke("GoatAttackComplete");
             Invoke("GoatAttackComplete", 1.2f);
             
         }

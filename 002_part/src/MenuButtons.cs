@@ -202,7 +202,7 @@ public class MenuButtons : MonoBehaviour
 				
 				if(SteeringAndButtonButton == true)
 				{
-						if (Input.GetMouseButton(0) && guiTexture.HitTest(Input.mousePosition)) 
+						if (Input.GetMouseButtonDown(0) && guiTexture.HitTest(Input.mousePosition)) 
 						{
 								// Toggles by comparing the current texture reference with the one
 								// captured in Awake.
@@ -224,7 +224,7 @@ public class MenuButtons : MonoBehaviour
 				
 				if(GameLinkButton == true)
 				{
-						if (Input.GetMouseButton(0) && guiTexture.HitTest(Input.mousePosition))
+						if (Input.GetMouseButtonDown(0) && guiTexture.HitTest(Input.mousePosition))
 						{
 								// The object's name selects which store page opens.
 								if(gameObject.name == "Tank Assassin")
@@ -240,7 +240,7 @@ public class MenuButtons : MonoBehaviour
 				
 				if(RestartButton)
 				{
-						if (Input.GetMouseButton(0) && guiTexture.HitTest(Input.mousePosition)) 
+						if (Input.GetMouseButtonDown(0) && guiTexture.HitTest(Input.mousePosition)) 
 						{
 								
 								//TO DISABLE RETRY BUTTON AND SHOW LOADING IN RETRY BUTTON
@@ -305,7 +305,7 @@ public class MenuButtons : MonoBehaviour
 				
 				if(RateUsButton)
 				{
-						if (Input.GetMouseButton(0) && guiTexture.HitTest(Input.mousePosition))
+						if (Input.GetMouseButtonDown(0) && guiTexture.HitTest(Input.mousePosition))
 						{
 								ChaneOpacity(gameObject.GetComponent<GUITexture>());
 								Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Studio");
@@ -314,7 +314,7 @@ public class MenuButtons : MonoBehaviour
 				
 				if(GoatGame_AD == true)
 				{
-						if (Input.GetMouseButton(0) && guiTexture.HitTest(Input.mousePosition))
+						if (Input.GetMouseButtonDown(0) && guiTexture.HitTest(Input.mousePosition))
 						{
 							ChaneOpacity(gameObject.GetComponent<GUITexture>());
 							Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.crazy.goat.sim.rampage.free");
@@ -323,7 +323,7 @@ public class MenuButtons : MonoBehaviour
 				
 				if(DogGame_AD == true)
 				{
-						if (Input.GetMouseButton(0) && guiTexture.HitTest(Input.mousePosition))
+						if (Input.GetMouseButtonDown(0) && guiTexture.HitTest(Input.mousePosition))
 						{
 							ChaneOpacity(gameObject.GetComponent<GUITexture>());
 							Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.police.dog.chase.whistler");

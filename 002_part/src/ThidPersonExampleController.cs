@@ -193,9 +193,10 @@ public class ThidPersonExampleController : MonoBehaviour
                 }
                 GoatAnimationGameObject.animation.Play("death");
                 GoatAnimationGameObject.animation["death"].speed = 1.3f;
-                // This runs every frame while collided, so several calls queue up; the first one
-                // clears the flag after 1.7 s.
-                Invoke("GoatCollidedWithCarFalse", 1.7f);
+                // This runs every frame while collided, but only one call is queued; it clears the
+                // flag after 1.7 s.
+                if (!IsInvoking("GoatCollidedWithCarFalse"))
+                    Invoke("GoatCollidedWithCarFalse", 1.7f);
             }
 
             if (JumpingScript.jump)
