@@ -24,6 +24,8 @@ public class CollisionWithCar : MonoBehaviour {
     /// </summary>
     void OnTriggerEnter(Collider col)
     {
+        // A car hit is pushed along the direction from the goat to the car.
+        Vector3 GoatToCar = col.transform.position - transform.position;
         if (col.gameObject.tag == "car")
         {
             // The car's animation is removed so it no longer drives the transform and the physics
@@ -49,9 +51,8 @@ public class CollisionWithCar : MonoBehaviour {
             // The attack flag stays set for 0.5 seconds, then HitByGoat clears it.
             Invoke("HitByGoat",0.5f);
             GetComponent<Animation>().animation.Play("walk2HitAttack");
-            // The push follows the direction from the goat to the car.
-            col.GetComponent<Rigidbody>().AddForce((col.transform.position - transform.position)* 5);
-            col.GetComponent<Rigidbody>().AddTorque((col.transform.position - transform.position) * 10);
+            col.GetComponent<Rigidbody>().AddForce(GoatToCar* 5);
+            col.GetComponent<Rigidbody>().AddTorque(GoatToCar * 10);
 
             CarPositionForParticleEffect = col.transform.gameObject;
             // Only one car is kept in this field, so a second hit within the 2 second delay
@@ -74,8 +75,8 @@ public class CollisionWithCar : MonoBehaviour {
             {
                 col.GetComponent<Animation>().enabled = false;
             }
-            col.GetComponent<Rigidbody>().AddForce((col.transform.position - transform.position) * 5);
-            col.GetComponent<Rigidbody>().AddTorque((col.transform.position - transform.position) * 10);
+            col.GetComponent<Rigidbody>().AddForce(GoatToCar * 5);
+            col.GetComponent<Rigidbody>().AddTorque(GoatToCar * 10);
             CarPositionForParticleEffect = col.transform.gameObject;
             Invoke("DestroyCarWithBlastEffect", 1.3f);
         }
