@@ -84,11 +84,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         // its panel settles.
         if (MenuSettingPanel)
         {
-            var posX = -0.4f;
-
             var pos = transform.position;
 
-            pos.x = posX;
+            pos.x = -0.4f;
 
             transform.position = pos;
 
@@ -96,11 +94,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         }
         else if (MenuPanel)
         {
-            var posY = 1.27f;
-
             var pos = transform.position;
 
-            pos.y = posY;
+            pos.y = 1.27f;
 
             transform.position = pos;
 
@@ -111,11 +107,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
             // Buttons in one row share a landing height, so a higher start lands later. At 0.9
             // units per second, Level_1 from 1.09 takes about 0.58 s to reach 0.57 and Level_5
             // from 1.42 takes about 0.94 s.
-            var posY = 1.09f;
-
             var pos = transform.position;
 
-            pos.y = posY;
+            pos.y = 1.09f;
 
             transform.position = pos;
 
@@ -123,11 +117,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         }
         else if (Level_2)
         {
-            var posY = 1.12f;
-
             var pos = transform.position;
 
-            pos.y = posY;
+            pos.y = 1.12f;
 
             transform.position = pos;
 
@@ -135,11 +127,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         }
         else if (Level_3)
         {
-            var posY = 1.22f;
-
             var pos = transform.position;
 
-            pos.y = posY;
+            pos.y = 1.22f;
 
             transform.position = pos;
 
@@ -147,11 +137,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         }
         else if (Level_4)
         {
-            var posY = 1.32f;
-
             var pos = transform.position;
 
-            pos.y = posY;
+            pos.y = 1.32f;
 
             transform.position = pos;
 
@@ -159,11 +147,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         }
         else if (Level_5)
         {
-            var posY = 1.42f;
-
             var pos = transform.position;
 
-            pos.y = posY;
+            pos.y = 1.42f;
 
             transform.position = pos;
 
@@ -171,11 +157,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         }
         else if (Level_6)
         {
-            var posY = 1.29f;
-
             var pos = transform.position;
 
-            pos.y = posY;
+            pos.y = 1.29f;
 
             transform.position = pos;
 
@@ -183,11 +167,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         }
         else if (Level_7)
         {
-            var posY = 1.39f;
-
             var pos = transform.position;
 
-            pos.y = posY;
+            pos.y = 1.39f;
 
             transform.position = pos;
 
@@ -195,11 +177,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         }
         else if (Level_8)
         {
-            var posY = 1.49f;
-
             var pos = transform.position;
 
-            pos.y = posY;
+            pos.y = 1.49f;
 
             transform.position = pos;
 
@@ -207,11 +187,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         }
         else if (Level_9)
         {
-            var posY = 1.59f;
-
             var pos = transform.position;
 
-            pos.y = posY;
+            pos.y = 1.59f;
 
             transform.position = pos;
 
@@ -219,11 +197,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         }
         else if (Level_10)
         {
-            var posY = 1.69f;
-
             var pos = transform.position;
 
-            pos.y = posY;
+            pos.y = 1.69f;
 
             transform.position = pos;
 
@@ -234,11 +210,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
             // Play, RateUs, More and Quit set x, not y, and are staggered by start offset. At 0.6
             // per second to 0.75, RateUs from 1.08 takes about 0.55 s and Quit from 1.38 about
             // 1.05 s.
-            var posX = 1.18f;
-
             var pos = transform.position;
 
-            pos.x = posX;
+            pos.x = 1.18f;
 
             transform.position = pos;
 
@@ -246,11 +220,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         }
         else if (RateUs)
         {
-            var posY = 1.08f;
-
             var pos = transform.position;
 
-            pos.x = posY;
+            pos.x = 1.08f;
 
             transform.position = pos;
 
@@ -258,11 +230,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         }
         else if (More)
         {
-            var posY = 1.28f;
-
             var pos = transform.position;
 
-            pos.x = posY;
+            pos.x = 1.28f;
 
             transform.position = pos;
 
@@ -270,11 +240,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         }
         else if (Quit)
         {
-            var posY = 1.38f;
-
             var pos = transform.position;
 
-            pos.x = posY;
+            pos.x = 1.38f;
 
             transform.position = pos;
 
@@ -282,11 +250,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         }
         else if (Music)
         {
-            var posY = 1.05f;
-
             var pos = transform.position;
 
-            pos.y = posY;
+            pos.y = 1.05f;
 
             transform.position = pos;
 
@@ -460,11 +426,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
             // Scaling by Time.deltaTime keeps the speed per second the same at any frame rate. The
             // loop exits on the first frame past the bound, so the final value can overshoot by
             // one frame step, about 0.018 at 60 fps.
-            var z = OBJ.transform.position.x + 0.01f * Time.deltaTime * 110f;
-
             var position = OBJ.transform.position;
 
-            position.x = z;
+            position.x += 0.01f * Time.deltaTime * 110f;
 
             OBJ.transform.position = position;
 
@@ -473,13 +437,11 @@ public partial class MovingGUITextureEffect : MonoBehaviour
 
         while (OBJ.transform.position.x > 0.5f)
         {
-            var num = OBJ.transform.position.x - 0.01f * Time.deltaTime * 90f;
+            var position = OBJ.transform.position;
 
-            var position2 = OBJ.transform.position;
+            position.x -= 0.01f * Time.deltaTime * 90f;
 
-            position2.x = num;
-
-            OBJ.transform.position = position2;
+            OBJ.transform.position = position;
 
             yield return null;
 
@@ -497,11 +459,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
     {
         while (OBJ.transform.position.y > 0.57f)
         {
-            var z = OBJ.transform.position.y - 0.01f * Time.deltaTime * 90f;
-
             var position = OBJ.transform.position;
 
-            position.y = z;
+            position.y -= 0.01f * Time.deltaTime * 90f;
 
             OBJ.transform.position = position;
 
@@ -510,11 +470,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
 
         while (OBJ.transform.position.y < 0.59f)
         {
-            var z = OBJ.transform.position.y + 0.01f * Time.deltaTime * 50f;
-
             var position = OBJ.transform.position;
 
-            position.y = z;
+            position.y += 0.01f * Time.deltaTime * 50f;
 
             OBJ.transform.position = position;
 
@@ -526,21 +484,13 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         // If x already starts at 0.1 or more, the grow phase is skipped.
         while (OBJ.transform.localScale.x < 0.1f)
         {
-            var z = OBJ.transform.localScale.x + 0.01f * Time.deltaTime * 10f;
-
             var localScale = OBJ.transform.localScale;
 
-            localScale.x = z;
+            localScale.x += 0.01f * Time.deltaTime * 10f;
+
+            localScale.y += 0.01f * Time.deltaTime * 30f;
 
             OBJ.transform.localScale = localScale;
-
-            var num = OBJ.transform.localScale.y + 0.01f * Time.deltaTime * 30f;
-
-            var localScale2 = OBJ.transform.localScale;
-
-            localScale2.y = num;
-
-            OBJ.transform.localScale = localScale2;
 
             yield return null;
         }
@@ -548,21 +498,13 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         // Shrinks at the same rates until x is at or below 0.08.
         while (OBJ.transform.localScale.x > 0.08f)
         {
-            var z = OBJ.transform.localScale.x - 0.01f * Time.deltaTime * 10f;
-
             var localScale = OBJ.transform.localScale;
 
-            localScale.x = z;
+            localScale.x -= 0.01f * Time.deltaTime * 10f;
+
+            localScale.y -= 0.01f * Time.deltaTime * 30f;
 
             OBJ.transform.localScale = localScale;
-
-            var num = OBJ.transform.localScale.y - 0.01f * Time.deltaTime * 30f;
-
-            var localScale2 = OBJ.transform.localScale;
-
-            localScale2.y = num;
-
-            OBJ.transform.localScale = localScale2;
 
             yield return null;
         }
@@ -572,11 +514,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
     {
         while (OBJ.transform.position.y > 0.57f)
         {
-            var z = OBJ.transform.position.y - 0.01f * Time.deltaTime * 90f;
-
             var position = OBJ.transform.position;
 
-            position.y = z;
+            position.y -= 0.01f * Time.deltaTime * 90f;
 
             OBJ.transform.position = position;
 
@@ -585,11 +525,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
 
         while (OBJ.transform.position.y < 0.59f)
         {
-            var z = OBJ.transform.position.y + 0.01f * Time.deltaTime * 50f;
-
             var position = OBJ.transform.position;
 
-            position.y = z;
+            position.y += 0.01f * Time.deltaTime * 50f;
 
             OBJ.transform.position = position;
 
@@ -598,42 +536,26 @@ public partial class MovingGUITextureEffect : MonoBehaviour
 
         while (OBJ.transform.localScale.x < 0.1f)
         {
-            var z = OBJ.transform.localScale.x + 0.01f * Time.deltaTime * 10f;
-
             var localScale = OBJ.transform.localScale;
 
-            localScale.x = z;
+            localScale.x += 0.01f * Time.deltaTime * 10f;
+
+            localScale.y += 0.01f * Time.deltaTime * 30f;
 
             OBJ.transform.localScale = localScale;
-
-            var num = OBJ.transform.localScale.y + 0.01f * Time.deltaTime * 30f;
-
-            var localScale2 = OBJ.transform.localScale;
-
-            localScale2.y = num;
-
-            OBJ.transform.localScale = localScale2;
 
             yield return null;
         }
 
         while (OBJ.transform.localScale.x > 0.08f)
         {
-            var z = OBJ.transform.localScale.x - 0.01f * Time.deltaTime * 10f;
-
             var localScale = OBJ.transform.localScale;
 
-            localScale.x = z;
+            localScale.x -= 0.01f * Time.deltaTime * 10f;
+
+            localScale.y -= 0.01f * Time.deltaTime * 30f;
 
             OBJ.transform.localScale = localScale;
-
-            var num = OBJ.transform.localScale.y - 0.01f * Time.deltaTime * 30f;
-
-            var localScale2 = OBJ.transform.localScale;
-
-            localScale2.y = num;
-
-            OBJ.transform.localScale = localScale2;
 
             yield return null;
         }
@@ -643,11 +565,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
     {
         while (OBJ.transform.position.y > 0.57f)
         {
-            var z = OBJ.transform.position.y - 0.01f * Time.deltaTime * 90f;
-
             var position = OBJ.transform.position;
 
-            position.y = z;
+            position.y -= 0.01f * Time.deltaTime * 90f;
 
             OBJ.transform.position = position;
 
@@ -656,11 +576,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
 
         while (OBJ.transform.position.y < 0.59f)
         {
-            var z = OBJ.transform.position.y + 0.01f * Time.deltaTime * 50f;
-
             var position = OBJ.transform.position;
 
-            position.y = z;
+            position.y += 0.01f * Time.deltaTime * 50f;
 
             OBJ.transform.position = position;
 
@@ -669,42 +587,26 @@ public partial class MovingGUITextureEffect : MonoBehaviour
 
         while (OBJ.transform.localScale.x < 0.1f)
         {
-            var z = OBJ.transform.localScale.x + 0.01f * Time.deltaTime * 10f;
-
             var localScale = OBJ.transform.localScale;
 
-            localScale.x = z;
+            localScale.x += 0.01f * Time.deltaTime * 10f;
+
+            localScale.y += 0.01f * Time.deltaTime * 30f;
 
             OBJ.transform.localScale = localScale;
-
-            var num = OBJ.transform.localScale.y + 0.01f * Time.deltaTime * 30f;
-
-            var localScale2 = OBJ.transform.localScale;
-
-            localScale2.y = num;
-
-            OBJ.transform.localScale = localScale2;
 
             yield return null;
         }
 
         while (OBJ.transform.localScale.x > 0.08f)
         {
-            var z = OBJ.transform.localScale.x - 0.01f * Time.deltaTime * 10f;
-
             var localScale = OBJ.transform.localScale;
 
-            localScale.x = z;
+            localScale.x -= 0.01f * Time.deltaTime * 10f;
+
+            localScale.y -= 0.01f * Time.deltaTime * 30f;
 
             OBJ.transform.localScale = localScale;
-
-            var num = OBJ.transform.localScale.y - 0.01f * Time.deltaTime * 30f;
-
-            var localScale2 = OBJ.transform.localScale;
-
-            localScale2.y = num;
-
-            OBJ.transform.localScale = localScale2;
 
             yield return null;
         }
@@ -717,11 +619,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
     {
         while (OBJ.transform.position.y > 0.35f)
         {
-            var z = OBJ.transform.position.y - 0.01f * Time.deltaTime * 90f;
-
             var position = OBJ.transform.position;
 
-            position.y = z;
+            position.y -= 0.01f * Time.deltaTime * 90f;
 
             OBJ.transform.position = position;
 
@@ -730,11 +630,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
 
         while (OBJ.transform.position.y < 0.37f)
         {
-            var z = OBJ.transform.position.y + 0.01f * Time.deltaTime * 50f;
-
             var position = OBJ.transform.position;
 
-            position.y = z;
+            position.y += 0.01f * Time.deltaTime * 50f;
 
             OBJ.transform.position = position;
 
@@ -743,42 +641,26 @@ public partial class MovingGUITextureEffect : MonoBehaviour
 
         while (OBJ.transform.localScale.x < 0.1f)
         {
-            var z = OBJ.transform.localScale.x + 0.01f * Time.deltaTime * 10f;
-
             var localScale = OBJ.transform.localScale;
 
-            localScale.x = z;
+            localScale.x += 0.01f * Time.deltaTime * 10f;
+
+            localScale.y += 0.01f * Time.deltaTime * 30f;
 
             OBJ.transform.localScale = localScale;
-
-            var num = OBJ.transform.localScale.y + 0.01f * Time.deltaTime * 30f;
-
-            var localScale2 = OBJ.transform.localScale;
-
-            localScale2.y = num;
-
-            OBJ.transform.localScale = localScale2;
 
             yield return null;
         }
 
         while (OBJ.transform.localScale.x > 0.08f)
         {
-            var z = OBJ.transform.localScale.x - 0.01f * Time.deltaTime * 10f;
-
             var localScale = OBJ.transform.localScale;
 
-            localScale.x = z;
+            localScale.x -= 0.01f * Time.deltaTime * 10f;
+
+            localScale.y -= 0.01f * Time.deltaTime * 30f;
 
             OBJ.transform.localScale = localScale;
-
-            var num = OBJ.transform.localScale.y - 0.01f * Time.deltaTime * 30f;
-
-            var localScale2 = OBJ.transform.localScale;
-
-            localScale2.y = num;
-
-            OBJ.transform.localScale = localScale2;
 
             yield return null;
         }
@@ -788,11 +670,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
     {
         while (OBJ.transform.position.y > 0.5f)
         {
-            var z = OBJ.transform.position.y - 0.01f * Time.deltaTime * 90f;
-
             var position = OBJ.transform.position;
 
-            position.y = z;
+            position.y -= 0.01f * Time.deltaTime * 90f;
 
             OBJ.transform.position = position;
 
@@ -801,11 +681,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
 
         while (OBJ.transform.position.y < 0.48f)
         {
-            var z = OBJ.transform.position.y + 0.01f * Time.deltaTime * 50f;
-
             var position = OBJ.transform.position;
 
-            position.y = z;
+            position.y += 0.01f * Time.deltaTime * 50f;
 
             OBJ.transform.position = position;
 
@@ -814,42 +692,26 @@ public partial class MovingGUITextureEffect : MonoBehaviour
 
         while (OBJ.transform.localScale.x < 0.1f)
         {
-            var z = OBJ.transform.localScale.x + 0.01f * Time.deltaTime * 10f;
-
             var localScale = OBJ.transform.localScale;
 
-            localScale.x = z;
+            localScale.x += 0.01f * Time.deltaTime * 10f;
+
+            localScale.y += 0.01f * Time.deltaTime * 30f;
 
             OBJ.transform.localScale = localScale;
-
-            var num = OBJ.transform.localScale.y + 0.01f * Time.deltaTime * 30f;
-
-            var localScale2 = OBJ.transform.localScale;
-
-            localScale2.y = num;
-
-            OBJ.transform.localScale = localScale2;
 
             yield return null;
         }
 
         while (OBJ.transform.localScale.x > 0.08f)
         {
-            var z = OBJ.transform.localScale.x - 0.01f * Time.deltaTime * 10f;
-
             var localScale = OBJ.transform.localScale;
 
-            localScale.x = z;
+            localScale.x -= 0.01f * Time.deltaTime * 10f;
+
+            localScale.y -= 0.01f * Time.deltaTime * 30f;
 
             OBJ.transform.localScale = localScale;
-
-            var num = OBJ.transform.localScale.y - 0.01f * Time.deltaTime * 30f;
-
-            var localScale2 = OBJ.transform.localScale;
-
-            localScale2.y = num;
-
-            OBJ.transform.localScale = localScale2;
 
             yield return null;
         }
@@ -859,11 +721,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
     {
         while (OBJ.transform.position.y > 0.43f)
         {
-            var z = OBJ.transform.position.y - 0.01f * Time.deltaTime * 90f;
-
             var position = OBJ.transform.position;
 
-            position.y = z;
+            position.y -= 0.01f * Time.deltaTime * 90f;
 
             OBJ.transform.position = position;
 
@@ -872,11 +732,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
 
         while (OBJ.transform.position.y < 0.45f)
         {
-            var z = OBJ.transform.position.y + 0.01f * Time.deltaTime * 50f;
-
             var position = OBJ.transform.position;
 
-            position.y = z;
+            position.y += 0.01f * Time.deltaTime * 50f;
 
             OBJ.transform.position = position;
 
@@ -885,42 +743,26 @@ public partial class MovingGUITextureEffect : MonoBehaviour
 
         while (OBJ.transform.localScale.x < 0.1f)
         {
-            var z = OBJ.transform.localScale.x + 0.01f * Time.deltaTime * 10f;
-
             var localScale = OBJ.transform.localScale;
 
-            localScale.x = z;
+            localScale.x += 0.01f * Time.deltaTime * 10f;
+
+            localScale.y += 0.01f * Time.deltaTime * 30f;
 
             OBJ.transform.localScale = localScale;
-
-            var num = OBJ.transform.localScale.y + 0.01f * Time.deltaTime * 30f;
-
-            var localScale2 = OBJ.transform.localScale;
-
-            localScale2.y = num;
-
-            OBJ.transform.localScale = localScale2;
 
             yield return null;
         }
 
         while (OBJ.transform.localScale.x > 0.08f)
         {
-            var z = OBJ.transform.localScale.x - 0.01f * Time.deltaTime * 10f;
-
             var localScale = OBJ.transform.localScale;
 
-            localScale.x = z;
+            localScale.x -= 0.01f * Time.deltaTime * 10f;
+
+            localScale.y -= 0.01f * Time.deltaTime * 30f;
 
             OBJ.transform.localScale = localScale;
-
-            var num = OBJ.transform.localScale.y - 0.01f * Time.deltaTime * 30f;
-
-            var localScale2 = OBJ.transform.localScale;
-
-            localScale2.y = num;
-
-            OBJ.transform.localScale = localScale2;
 
             yield return null;
         }
@@ -932,11 +774,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         // skipped. The movement comes only from the loop below.
         while (OBJ.transform.position.y < 0.55f)
         {
-            var z = OBJ.transform.position.y - 0.01f * Time.deltaTime * 90f;
-
             var position = OBJ.transform.position;
 
-            position.y = z;
+            position.y -= 0.01f * Time.deltaTime * 90f;
 
             OBJ.transform.position = position;
 
@@ -945,11 +785,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
 
         while (OBJ.transform.position.y > 0.5f)
         {
-            var z = OBJ.transform.position.y - 0.01f * Time.deltaTime * 80f;
-
             var position = OBJ.transform.position;
 
-            position.y = z;
+            position.y -= 0.01f * Time.deltaTime * 80f;
 
             OBJ.transform.position = position;
 
@@ -969,11 +807,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
     {
         while (OBJ.transform.position.x > 0.75f)
         {
-            var z = OBJ.transform.position.x - 0.01f * Time.deltaTime * 60f;
-
             var position = OBJ.transform.position;
 
-            position.x = z;
+            position.x -= 0.01f * Time.deltaTime * 60f;
 
             OBJ.transform.position = position;
 
@@ -982,11 +818,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
 
         while (OBJ.transform.position.x < 0.8035f)
         {
-            var z = OBJ.transform.position.x + 0.01f * Time.deltaTime * 50f;
-
             var position = OBJ.transform.position;
 
-            position.x = z;
+            position.x += 0.01f * Time.deltaTime * 50f;
 
             OBJ.transform.position = position;
 
@@ -1000,42 +834,26 @@ public partial class MovingGUITextureEffect : MonoBehaviour
             // The pulse peaks once x reaches 0.61 and settles at 0.5428572.
             while (OBJ.transform.localScale.x < 0.61f)
             {
-                var z = OBJ.transform.localScale.x + 0.01f * Time.deltaTime * 30f;
-
                 var localScale = OBJ.transform.localScale;
 
-                localScale.x = z;
+                localScale.x += 0.01f * Time.deltaTime * 30f;
+
+                localScale.y += 0.01f * Time.deltaTime * 30f;
 
                 OBJ.transform.localScale = localScale;
-
-                var num = OBJ.transform.localScale.y + 0.01f * Time.deltaTime * 30f;
-
-                var localScale2 = OBJ.transform.localScale;
-
-                localScale2.y = num;
-
-                OBJ.transform.localScale = localScale2;
 
                 yield return null;
             }
 
             while (OBJ.transform.localScale.x > 0.5428572f)
             {
-                var z = OBJ.transform.localScale.x - 0.01f * Time.deltaTime * 30f;
-
                 var localScale = OBJ.transform.localScale;
 
-                localScale.x = z;
+                localScale.x -= 0.01f * Time.deltaTime * 30f;
+
+                localScale.y -= 0.01f * Time.deltaTime * 30f;
 
                 OBJ.transform.localScale = localScale;
-
-                var num = OBJ.transform.localScale.y - 0.01f * Time.deltaTime * 30f;
-
-                var localScale2 = OBJ.transform.localScale;
-
-                localScale2.y = num;
-
-                OBJ.transform.localScale = localScale2;
 
                 yield return null;
             }
@@ -1049,11 +867,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
     {
         while (OBJ.transform.position.y > 0.75f)
         {
-            var z = OBJ.transform.position.y - 0.01f * Time.deltaTime * 50f;
-
             var position = OBJ.transform.position;
 
-            position.y = z;
+            position.y -= 0.01f * Time.deltaTime * 50f;
 
             OBJ.transform.position = position;
 
@@ -1065,11 +881,9 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         // where the drop stopped.
         while (OBJ.transform.position.y < 0.73f)
         {
-            var z = OBJ.transform.position.y + 0.01f * Time.deltaTime * 10f;
-
             var position = OBJ.transform.position;
 
-            position.y = z;
+            position.y += 0.01f * Time.deltaTime * 10f;
 
             OBJ.transform.position = position;
 
@@ -1080,42 +894,26 @@ public partial class MovingGUITextureEffect : MonoBehaviour
         // below 0.25.
         while (OBJ.transform.localScale.x < 0.28f)
         {
-            var z = OBJ.transform.localScale.x + 0.01f * Time.deltaTime * 10f;
-
             var localScale = OBJ.transform.localScale;
 
-            localScale.x = z;
+            localScale.x += 0.01f * Time.deltaTime * 10f;
+
+            localScale.y += 0.01f * Time.deltaTime * 10f;
 
             OBJ.transform.localScale = localScale;
-
-            var num = OBJ.transform.localScale.y + 0.01f * Time.deltaTime * 10f;
-
-            var localScale2 = OBJ.transform.localScale;
-
-            localScale2.y = num;
-
-            OBJ.transform.localScale = localScale2;
 
             yield return null;
         }
 
         while (OBJ.transform.localScale.x > 0.25f)
         {
-            var z = OBJ.transform.localScale.x - 0.01f * Time.deltaTime * 10f;
-
             var localScale = OBJ.transform.localScale;
 
-            localScale.x = z;
+            localScale.x -= 0.01f * Time.deltaTime * 10f;
+
+            localScale.y -= 0.01f * Time.deltaTime * 10f;
 
             OBJ.transform.localScale = localScale;
-
-            var num = OBJ.transform.localScale.y - 0.01f * Time.deltaTime * 10f;
-
-            var localScale2 = OBJ.transform.localScale;
-
-            localScale2.y = num;
-
-            OBJ.transform.localScale = localScale2;
 
             yield return null;
         }
@@ -1130,21 +928,13 @@ public partial class MovingGUITextureEffect : MonoBehaviour
     {
         while (OBJ.transform.localScale.x < 0.45f)
         {
-            var z = OBJ.transform.localScale.x + 0.01f * Time.deltaTime * 70f;
-
             var localScale = OBJ.transform.localScale;
 
-            localScale.x = z;
+            localScale.x += 0.01f * Time.deltaTime * 70f;
+
+            localScale.y += 0.01f * Time.deltaTime * 80f;
 
             OBJ.transform.localScale = localScale;
-
-            var num = OBJ.transform.localScale.y + 0.01f * Time.deltaTime * 80f;
-
-            var localScale2 = OBJ.transform.localScale;
-
-            localScale2.y = num;
-
-            OBJ.transform.localScale = localScale2;
 
             yield return null;
         }
