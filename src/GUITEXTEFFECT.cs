@@ -16,10 +16,9 @@ public class GUITEXTEFFECT : MonoBehaviour
 	
 	if(col.gameObject.tag == "WaterCoins"){
 		GuiTextGameObject.guiText.transform.position = new Vector3(0.5f,0.5f,0.5f);
-    	float alpha1 = 1; 
-		Color tmp1 = GuiTextGameObject.guiText.material.color;
-		tmp1.a = alpha1;
-		GuiTextGameObject.guiText.material.color = tmp1;
+		Color textColor = GuiTextGameObject.guiText.material.color;
+		textColor.a = 1;
+		GuiTextGameObject.guiText.material.color = textColor;
 		SomeThingCollideWithGoat = true; 
 		StartCoroutine(Fade("+10"));  
 	}
@@ -27,20 +26,18 @@ public class GUITEXTEFFECT : MonoBehaviour
 		
 	if(col.gameObject.tag == "WoodCoins"){
 		GuiTextGameObject.guiText.transform.position = new Vector3(0.5f,0.5f,0.5f);
-    	float alpha2 = 1; 
-		Color tmp2 = GuiTextGameObject.guiText.material.color;
-		tmp2.a = alpha2;
-		GuiTextGameObject.guiText.material.color = tmp2;
+		Color textColor = GuiTextGameObject.guiText.material.color;
+		textColor.a = 1;
+		GuiTextGameObject.guiText.material.color = textColor;
 		SomeThingCollideWithGoat = true; 
 		StartCoroutine(Fade("+15")); 
 	}
 	
 	if(col.gameObject.tag == "MetalCoins"){
 		GuiTextGameObject.guiText.transform.position = new Vector3(0.5f,0.5f,0.5f);
-    	float alpha3 = 1; 
-		Color tmp3 = GuiTextGameObject.guiText.material.color;
-		tmp3.a = alpha3;
-		GuiTextGameObject.guiText.material.color = tmp3;
+		Color textColor = GuiTextGameObject.guiText.material.color;
+		textColor.a = 1;
+		GuiTextGameObject.guiText.material.color = textColor;
 		SomeThingCollideWithGoat = true; 
 		NameOfGameObjectWhichYouWantToUntagge = col.gameObject;
 		// Only one object is held for untagging; a second touch within 0.5 s replaces it, so the
@@ -56,10 +53,9 @@ public class GUITEXTEFFECT : MonoBehaviour
 		col.rigidbody.constraints = RigidbodyConstraints.None;
 	col.gameObject.tag = "Untagged";
 		GuiTextGameObject.guiText.transform.position = new Vector3(0.5f,0.5f,0.5f);
-    	float alpha6 = 1; 
-		Color tmp6 = GuiTextGameObject.guiText.material.color;
-		tmp6.a = alpha6;
-		GuiTextGameObject.guiText.material.color = tmp6;
+		Color textColor = GuiTextGameObject.guiText.material.color;
+		textColor.a = 1;
+		GuiTextGameObject.guiText.material.color = textColor;
 		SomeThingCollideWithGoat = true; 
 		NameOfGameObjectWhichYouWantToUntagge = col.gameObject;
 		Invoke("Untagged", 0.5f);
@@ -67,10 +63,9 @@ public class GUITEXTEFFECT : MonoBehaviour
 	}
 	else if(col.gameObject.tag == "Container"){
 		GuiTextGameObject.guiText.transform.position = new Vector3(0.5f,0.5f,0.5f);
-    	float alpha7 = 1; 
-		Color tmp7 = GuiTextGameObject.guiText.material.color;
-		tmp7.a = alpha7;
-		GuiTextGameObject.guiText.material.color = tmp7;
+		Color textColor = GuiTextGameObject.guiText.material.color;
+		textColor.a = 1;
+		GuiTextGameObject.guiText.material.color = textColor;
 		SomeThingCollideWithGoat = true; 
 		NameOfGameObjectWhichYouWantToUntagge = col.gameObject;
 		Invoke("Untagged", 0.5f);
@@ -78,10 +73,9 @@ public class GUITEXTEFFECT : MonoBehaviour
 	}
 	else if(col.gameObject.tag == "Vegitables"){
 		GuiTextGameObject.guiText.transform.position = new Vector3(0.5f,0.5f,0.5f);
-    	float alpha8 = 1; 
-		Color tmp8 = GuiTextGameObject.guiText.material.color;
-		tmp8.a = alpha8;
-		GuiTextGameObject.guiText.material.color = tmp8;
+		Color textColor = GuiTextGameObject.guiText.material.color;
+		textColor.a = 1;
+		GuiTextGameObject.guiText.material.color = textColor;
 		SomeThingCollideWithGoat = true; 
 		NameOfGameObjectWhichYouWantToUntagge = col.gameObject;
 		Invoke("Untagged", 0.5f);
@@ -89,10 +83,9 @@ public class GUITEXTEFFECT : MonoBehaviour
 	}
 	else if(col.gameObject.tag == "car"){
 		GuiTextGameObject.guiText.transform.position = new Vector3(0.5f,0.5f,0.5f);
-    	float alpha9 = 1; 
-		Color tmp9 = GuiTextGameObject.guiText.material.color;
-		tmp9.a = alpha9;
-		GuiTextGameObject.guiText.material.color = tmp9;
+		Color textColor = GuiTextGameObject.guiText.material.color;
+		textColor.a = 1;
+		GuiTextGameObject.guiText.material.color = textColor;
 		SomeThingCollideWithGoat = true; 
 		NameOfGameObjectWhichYouWantToUntagge = col.gameObject;
 		Invoke("Untagged", 0.5f);
@@ -100,10 +93,9 @@ public class GUITEXTEFFECT : MonoBehaviour
 	}
 	else if(col.gameObject.tag == "enemy"){
 		GuiTextGameObject.guiText.transform.position = new Vector3(0.5f,0.5f,0.5f);
-    	float alpha10 = 1; 
-		Color tmp10 = GuiTextGameObject.guiText.material.color;
-		tmp10.a = alpha10;
-		GuiTextGameObject.guiText.material.color = tmp10;
+		Color textColor = GuiTextGameObject.guiText.material.color;
+		textColor.a = 1;
+		GuiTextGameObject.guiText.material.color = textColor;
 		SomeThingCollideWithGoat = true; 
 		NameOfGameObjectWhichYouWantToUntagge = col.gameObject;
 		Invoke("Untagged", 0.5f);
@@ -118,17 +110,16 @@ public void Untagged(){
 
 public void  Awake(){
 	// Starts fully transparent, so nothing shows until the first touch sets alpha to 1.
-	float alpha = 0; 
-    Color tmp = GuiTextGameObject.guiText.material.color;
-    tmp.a = alpha;
-    GuiTextGameObject.guiText.material.color = tmp;
+    Color textColor = GuiTextGameObject.guiText.material.color;
+    textColor.a = 0;
+    GuiTextGameObject.guiText.material.color = textColor;
 }
 
 public void Start () {
 	color = Color.white;
 }
  
-public IEnumerator Fade (object text1)
+public IEnumerator Fade (string text)
 {
     // Cleared before the loop so that only a touch arriving after this point can stop this fade.
     if(SomeThingCollideWithGoat)
@@ -138,7 +129,7 @@ public IEnumerator Fade (object text1)
     
    	// Only the newest popup keeps running: a later touch starts a newer fade, so the older loop
    	// sees it on its next frame and stops.
-   	GuiTextGameObject.guiText.text = (string)text1;
+   	GuiTextGameObject.guiText.text = text;
    	
     while((GuiTextGameObject.guiText.material.color.a) > 0)
     {   
