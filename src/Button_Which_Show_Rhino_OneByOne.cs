@@ -62,7 +62,7 @@ public class Button_Which_Show_Rhino_OneByOne : MonoBehaviour
 	private void Update()
 	{
 		// A press counts only if it lands inside this object's GUITexture.
-		if (Input.GetMouseButtonDown(0) && (bool)gameObject.guiTexture.HitTest(Input.mousePosition))
+		if (Input.GetMouseButtonDown(0) && gameObject.guiTexture.HitTest(Input.mousePosition))
 		{
 			MonoBehaviour.print(Button_Which_Show_Rhino_OneByOne.CounterForRhino);
 			// Any clicked instance not named "Next Button" steps backward. Forward wraps from 3 to

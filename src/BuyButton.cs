@@ -16,7 +16,7 @@ public class BuyButton : MonoBehaviour
 	{
 		// A press inside this texture opens the "In_App_Purchase" scene and dims the button to
 		// alpha 0.2.
-		if (Input.GetMouseButtonDown(0) && (bool)gameObject.guiTexture.HitTest(Input.mousePosition))
+		if (Input.GetMouseButtonDown(0) && gameObject.guiTexture.HitTest(Input.mousePosition))
 		{
 			Application.LoadLevel("In_App_Purchase");
 			this.ChaneOpacity(base.gameObject.GetComponent<GUITexture>());

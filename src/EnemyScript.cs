@@ -33,7 +33,7 @@ public class EnemyScript : MonoBehaviour
 
 	private void Update()
 	{
-		if ((UnityEngine.Object)ThidPersonExampleController._transform.transform != (UnityEngine.Object)null)
+		if (ThidPersonExampleController._transform.transform != null)
 		{
 			float num = Vector3.Distance(this.transform.position, this.Goat.transform.position);
 			// Only enemies flagged RbgRocketLauncher act in Update.
@@ -43,7 +43,7 @@ public class EnemyScript : MonoBehaviour
 				// Farther away, firing stops.
 				if (num <= 20.0)
 				{
-					if ((UnityEngine.Object)EnemyScript.RGB_Animation != (UnityEngine.Object)null)
+					if (EnemyScript.RGB_Animation != null)
 					{
 						EnemyScript.RGB_Animation.animation.Play("MRG_Fire_standing");
 					}
@@ -69,7 +69,7 @@ public class EnemyScript : MonoBehaviour
 				else
 				{
 					this.WSWRTPR.enabled = false;
-					if ((UnityEngine.Object)this.ObjAnimation != (UnityEngine.Object)null)
+					if (this.ObjAnimation != null)
 					{
 						this.ObjAnimation.GetComponent<Animation>().CrossFade("Combat_mode");
 					}

@@ -69,7 +69,7 @@ public class HealthProgrssBar : MonoBehaviour {
            
       
         // Full health gives 81 units; 50 of 100 health gives 40.5 units.
-        healthBarLength = ( WidhtOftheHealthBar * ((float)curHealth / (float)maxHealth ));
+        healthBarLength = ( WidhtOftheHealthBar * ((float)curHealth / maxHealth ));
         
     }
 }

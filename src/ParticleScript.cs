@@ -95,6 +95,6 @@ public class ParticleScript : MonoBehaviour
 		 /// </summary>
 		 void instantiate(ParticleSystem prefab,Vector3 position)
 		 {
-				 ParticleSystem newParticle=Instantiate(prefab,position,Quaternion.identity) as ParticleSystem;//Always destroys after finished.
+				 Instantiate(prefab,position,Quaternion.identity);//Always destroys after finished.
 		 }
 }

@@ -43,7 +43,7 @@ public class ShotScript : MonoBehaviour
 		// Homing works only within 100 units of the object found as "GOAT".
 		if (num < 100.0 && this.rotate)
 		{
-			if ((UnityEngine.Object)ThidPersonExampleController._transform.transform != (UnityEngine.Object)null)
+			if (ThidPersonExampleController._transform.transform != null)
 			{
 				Quaternion quaternion = Quaternion.LookRotation(-(this.transform.position - ThidPersonExampleController._transform.transform.position));
 				// Slerp by deltaTime*10 turns part of the remaining angle each frame.

@@ -70,7 +70,7 @@ public class StagesEnables : MonoBehaviour {
 		
 		// The press checks below index StagesObjects up to 9, so the array needs at least ten
 		// entries. A stage still showing LookTexture ignores presses.
-		if(Input.GetMouseButtonDown(0) && ((GUIElement) StagesObjects[0].GetComponent<GUITexture>()).HitTest(Input.mousePosition) && StagesObjects[0].GetComponent<GUITexture>().texture != LookTexture){
+		if(Input.GetMouseButtonDown(0) && StagesObjects[0].GetComponent<GUITexture>().HitTest(Input.mousePosition) && StagesObjects[0].GetComponent<GUITexture>().texture != LookTexture){
 			
 			
 			if(Loading != null)
@@ -87,7 +87,7 @@ public class StagesEnables : MonoBehaviour {
 			ChaneOpacity(StagesObjects[0]);
 		}
 		
-		if(Input.GetMouseButton(0) && ((GUIElement) StagesObjects[1].GetComponent<GUITexture>()).HitTest(Input.mousePosition) && StagesObjects[1].GetComponent<GUITexture>().texture != LookTexture){
+		if(Input.GetMouseButton(0) && StagesObjects[1].GetComponent<GUITexture>().HitTest(Input.mousePosition) && StagesObjects[1].GetComponent<GUITexture>().texture != LookTexture){
 			
 			
 			if(Loading != null)
@@ -100,7 +100,7 @@ public class StagesEnables : MonoBehaviour {
 			ChaneOpacity(StagesObjects[1]);
 		}
 		
-		if(Input.GetMouseButton(0) && ((GUIElement) StagesObjects[2].GetComponent<GUITexture>()).HitTest(Input.mousePosition) && StagesObjects[2].GetComponent<GUITexture>().texture != LookTexture){
+		if(Input.GetMouseButton(0) && StagesObjects[2].GetComponent<GUITexture>().HitTest(Input.mousePosition) && StagesObjects[2].GetComponent<GUITexture>().texture != LookTexture){
 			
 			
 			if(Loading != null)
@@ -116,7 +116,7 @@ public class StagesEnables : MonoBehaviour {
 			
 		}
 		
-		if(Input.GetMouseButton(0) && ((GUIElement) StagesObjects[3].GetComponent<GUITexture>()).HitTest(Input.mousePosition) && StagesObjects[3].GetComponent<GUITexture>().texture != LookTexture){
+		if(Input.GetMouseButton(0) && StagesObjects[3].GetComponent<GUITexture>().HitTest(Input.mousePosition) && StagesObjects[3].GetComponent<GUITexture>().texture != LookTexture){
 			
 			
 			if(Loading != null)
@@ -131,7 +131,7 @@ public class StagesEnables : MonoBehaviour {
 			
 		}
 		
-		if(Input.GetMouseButton(0) && ((GUIElement) StagesObjects[4].GetComponent<GUITexture>()).HitTest(Input.mousePosition) && StagesObjects[4].GetComponent<GUITexture>().texture != LookTexture){
+		if(Input.GetMouseButton(0) && StagesObjects[4].GetComponent<GUITexture>().HitTest(Input.mousePosition) && StagesObjects[4].GetComponent<GUITexture>().texture != LookTexture){
 			
 			
 			if(Loading != null)
@@ -144,7 +144,7 @@ public class StagesEnables : MonoBehaviour {
 			ChaneOpacity(StagesObjects[4]);
 		}
 		
-		if(Input.GetMouseButton(0) && ((GUIElement) StagesObjects[5].GetComponent<GUITexture>()).HitTest(Input.mousePosition) && StagesObjects[5].GetComponent<GUITexture>().texture != LookTexture){
+		if(Input.GetMouseButton(0) && StagesObjects[5].GetComponent<GUITexture>().HitTest(Input.mousePosition) && StagesObjects[5].GetComponent<GUITexture>().texture != LookTexture){
 			
 			
 			if(Loading != null)
@@ -160,7 +160,7 @@ public class StagesEnables : MonoBehaviour {
 			
 			
 		}
-		if(Input.GetMouseButton(0) && ((GUIElement) StagesObjects[6].GetComponent<GUITexture>()).HitTest(Input.mousePosition) && StagesObjects[6].GetComponent<GUITexture>().texture != LookTexture){
+		if(Input.GetMouseButton(0) && StagesObjects[6].GetComponent<GUITexture>().HitTest(Input.mousePosition) && StagesObjects[6].GetComponent<GUITexture>().texture != LookTexture){
 			
 			
 			if(Loading != null)
@@ -177,7 +177,7 @@ public class StagesEnables : MonoBehaviour {
 			
 		}
 		
-		if(Input.GetMouseButton(0) && ((GUIElement) StagesObjects[9].GetComponent<GUITexture>()).HitTest(Input.mousePosition) && StagesObjects[9].GetComponent<GUITexture>().texture != LookTexture){
+		if(Input.GetMouseButton(0) && StagesObjects[9].GetComponent<GUITexture>().HitTest(Input.mousePosition) && StagesObjects[9].GetComponent<GUITexture>().texture != LookTexture){
 			
 			
 			if(Loading != null)
@@ -193,7 +193,7 @@ public class StagesEnables : MonoBehaviour {
 			
 			
 		}
-		if(Input.GetMouseButton(0) && ((GUIElement) StagesObjects[7].GetComponent<GUITexture>()).HitTest(Input.mousePosition) && StagesObjects[7].GetComponent<GUITexture>().texture != LookTexture){
+		if(Input.GetMouseButton(0) && StagesObjects[7].GetComponent<GUITexture>().HitTest(Input.mousePosition) && StagesObjects[7].GetComponent<GUITexture>().texture != LookTexture){
 			
 			
 			if(Loading != null)
@@ -210,7 +210,7 @@ public class StagesEnables : MonoBehaviour {
 			
 			
 		}
-		if(Input.GetMouseButton(0) && ((GUIElement) StagesObjects[8].GetComponent<GUITexture>()).HitTest(Input.mousePosition) && StagesObjects[8].GetComponent<GUITexture>().texture != LookTexture){
+		if(Input.GetMouseButton(0) && StagesObjects[8].GetComponent<GUITexture>().HitTest(Input.mousePosition) && StagesObjects[8].GetComponent<GUITexture>().texture != LookTexture){
 			
 			
 			if(Loading != null)

@@ -17,7 +17,7 @@ public class WeaponScriptWithRespectToParentRotation : MonoBehaviour
 
 	private void Update()
 	{
-		if ((UnityEngine.Object)ThidPersonExampleController._transform.transform != (UnityEngine.Object)null)
+		if (ThidPersonExampleController._transform.transform != null)
 		{
 			// cooldownTimer starts at 0, so the first shot fires on the first frame. After that a
 			// 0.5 s delay gives two shots per second.
