@@ -12,7 +12,7 @@ public class EnemyScript : MonoBehaviour
 
 	public float rotSpeed;
 
-	private WeaponScriptWithRespectToParentRotation WSWRTPR;
+	private WeaponScriptWithRespectToParentRotation Weapon;
 
 	public GameObject ObjAnimation;
 
@@ -28,20 +28,20 @@ public class EnemyScript : MonoBehaviour
 
 	private void Start()
 	{
-		this.WSWRTPR = this.transform.GetComponent<WeaponScriptWithRespectToParentRotation>();
+		this.Weapon = this.transform.GetComponent<WeaponScriptWithRespectToParentRotation>();
 	}
 
 	private void Update()
 	{
 		if (ThidPersonExampleController._transform.transform != null)
 		{
-			float num = Vector3.Distance(this.transform.position, this.Goat.transform.position);
+			float distance = Vector3.Distance(this.transform.position, this.Goat.transform.position);
 			// Only enemies flagged RbgRocketLauncher act in Update.
 			if (this.RbgRocketLauncher)
 			{
 				// Within 20 units the enemy turns and fires only while its gun ray hits layer 10.
 				// Farther away, firing stops.
-				if (num <= 20.0)
+				if (distance <= 20.0)
 				{
 					if (EnemyScript.RGB_Animation != null)
 					{
@@ -50,25 +50,25 @@ public class EnemyScript : MonoBehaviour
 					RaycastHit raycastHit;
 					// Enemy minus player points forward away from the player, which is why the ray
 					// uses -forward.
-					Quaternion quaternion = Quaternion.LookRotation(this.transform.position - ThidPersonExampleController._transform.transform.position);
-					this.transform.rotation = Quaternion.Slerp(this.transform.rotation, quaternion, Time.deltaTime * this.rotSpeed);
+					Quaternion targetRotation = Quaternion.LookRotation(this.transform.position - ThidPersonExampleController._transform.transform.position);
+					this.transform.rotation = Quaternion.Slerp(this.transform.rotation, targetRotation, Time.deltaTime * this.rotSpeed);
 					Debug.DrawRay(this.Gun.transform.position, -this.transform.forward);
-					// If the ray hits nothing, WSWRTPR keeps its previous enabled state.
+					// If the ray hits nothing, Weapon keeps its previous enabled state.
 					if (Physics.Raycast(this.Gun.transform.position, -this.transform.forward, out raycastHit))
 					{
 						if (raycastHit.transform.gameObject.layer == 10)
 						{
-							this.WSWRTPR.enabled = true;
+							this.Weapon.enabled = true;
 						}
 						else
 						{
-							this.WSWRTPR.enabled = false;
+							this.Weapon.enabled = false;
 						}
 					}
 				}
 				else
 				{
-					this.WSWRTPR.enabled = false;
+					this.Weapon.enabled = false;
 					if (this.ObjAnimation != null)
 					{
 						this.ObjAnimation.GetComponent<Animation>().CrossFade("Combat_mode");

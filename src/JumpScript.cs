@@ -17,9 +17,9 @@ public class JumpScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		 foreach(Touch A in Input.touches){
+		 foreach(Touch touch in Input.touches){
 			
-			if((guiTexture.HitTest(A.position) && A.phase == TouchPhase.Began)){
+			if((guiTexture.HitTest(touch.position) && touch.phase == TouchPhase.Began)){
 				
 				
 				JumpButtonIsPressed = true;

@@ -17,11 +17,11 @@ public class MoveForward : MonoBehaviour
 
 	private void Update()
 	{
-		Vector3 vector = this.transform.position;
+		Vector3 position = this.transform.position;
 		// The offset is along local Z and rotated into world space. At 60 fps with maxSpeed 5,
 		// that is about 0.083 units per frame.
-		Vector3 v = new Vector3(0.0f, 0.0f, this.maxSpeed * Time.deltaTime);
-		vector += this.transform.rotation * v;
-		this.transform.position = vector;
+		Vector3 offset = new Vector3(0.0f, 0.0f, this.maxSpeed * Time.deltaTime);
+		position += this.transform.rotation * offset;
+		this.transform.position = position;
 	}
 }

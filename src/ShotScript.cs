@@ -39,15 +39,15 @@ public class ShotScript : MonoBehaviour
 
 	private void Update()
 	{
-		float num = Vector3.Distance(this.transform.position, this.ObjectWhichCointainHealthScript.transform.position);
+		float distance = Vector3.Distance(this.transform.position, this.ObjectWhichCointainHealthScript.transform.position);
 		// Homing works only within 100 units of the object found as "GOAT".
-		if (num < 100.0 && this.rotate)
+		if (distance < 100.0 && this.rotate)
 		{
 			if (ThidPersonExampleController._transform.transform != null)
 			{
-				Quaternion quaternion = Quaternion.LookRotation(-(this.transform.position - ThidPersonExampleController._transform.transform.position));
+				Quaternion targetRotation = Quaternion.LookRotation(-(this.transform.position - ThidPersonExampleController._transform.transform.position));
 				// Slerp by deltaTime*10 turns part of the remaining angle each frame.
-				this.transform.rotation = Quaternion.Slerp(this.transform.rotation, quaternion, Time.deltaTime * 10f);
+				this.transform.rotation = Quaternion.Slerp(this.transform.rotation, targetRotation, Time.deltaTime * 10f);
 			}
 		}
 	}
