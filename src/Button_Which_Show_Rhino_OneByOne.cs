@@ -56,7 +56,6 @@ public class Button_Which_Show_Rhino_OneByOne : MonoBehaviour
 			this.Rhino1.gameObject.transform.GetChild(0).gameObject.SetActive(false);
 			this.Rhino3.gameObject.transform.GetChild(0).gameObject.SetActive(false);
 		}
-		return;
 	}
 
 	private void Update()

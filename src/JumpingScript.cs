@@ -8,16 +8,12 @@ public class JumpingScript : MonoBehaviour {
 	bool Up;
 	bool Down;
 	
-	Vector3 Temp;
-	
 	public static bool jump;
 	
 	
 	public static bool JumpAnimationIsPlaying = false;
 	
 	float yPos;
-	
-	Vector3 TempAnimation;
 	
 	
 	// Use this for initialization
@@ -91,8 +87,6 @@ public class JumpingScript : MonoBehaviour {
 		
 		
 		
-		
-				Temp.y = yPos;
 		
 			transform.position  = new Vector3(transform.position.x,yPos,transform.position.z);
 			

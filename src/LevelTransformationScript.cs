@@ -10,7 +10,7 @@ public class LevelTransformationScript : MonoBehaviour {
 	static public bool  RunAdd =true;
 	private 	GameObject Goat;
 	private 	GameObject GoatCamera;
-	private 	GameObject TempGoat1;
+	private 	GameObject TempGoat;
 	public		GameObject TempCamera;
 		public 		GameObject MenuGUI;
 	
@@ -40,7 +40,7 @@ public class LevelTransformationScript : MonoBehaviour {
 				TempCamera.SetActive (false);
 		Goat=GameObject.Find("Capsule");
 		GoatCamera=GameObject.Find("MultipurposeCameraRig");
-		 TempGoat1=GameObject.Find("TempGoat");
+		 TempGoat=GameObject.Find("TempGoat");
 
 	
 			}// Awake()
@@ -58,7 +58,7 @@ public class LevelTransformationScript : MonoBehaviour {
 		// view instead of placing the player.
 		if (PlayerPrefs.GetInt ("Menu")==0){
 			print ("INd");
-			TempGoat1.SetActive(true);
+			TempGoat.SetActive(true);
 
 			MenuGUI.SetActive  (true);
 			
@@ -92,7 +92,7 @@ public class LevelTransformationScript : MonoBehaviour {
 		}
 			else{
 			
-			TempGoat1.SetActive(false);
+			TempGoat.SetActive(false);
 			MenuGUI.SetActive  (false);
 			if(ControlForPause!=null)
 			ControlForPause.gameObject.SetActive (true);
@@ -117,72 +117,54 @@ public class LevelTransformationScript : MonoBehaviour {
 
 //Display Indivisual Level s
 			if(PlayerPrefs.GetInt ("WhichLevel")==0){
-				Vector3 tt=new Vector3(351.67f,0.9f,120.59f);
-				Vector3 tt1=new Vector3(357.37f,-0.08f,119.99f);
-				Goat.transform.position=(tt);
-				GoatCamera.transform.position=(tt1);
+				Goat.transform.position=new Vector3(351.67f,0.9f,120.59f);
+				GoatCamera.transform.position=new Vector3(357.37f,-0.08f,119.99f);
 					
 			}
 			else if(PlayerPrefs.GetInt ("WhichLevel")==1){
 
-				Vector3 tt=new Vector3(404.1f,0.9f,93.4f);
-				Vector3 tt1=new Vector3(409.1f,-0.08f,93.4f);
-				Goat.transform.position=(tt);
-				GoatCamera.transform.position=(tt1);
+				Goat.transform.position=new Vector3(404.1f,0.9f,93.4f);
+				GoatCamera.transform.position=new Vector3(409.1f,-0.08f,93.4f);
 
 
 
 
 			}
 			else if (PlayerPrefs.GetInt("WhichLevel")==2){
-				Vector3 tt=new Vector3(229.4f,0.9f,157.7f);
-				Vector3 tt1=new Vector3(229.4f,-0.08f,157.7f);
-				Goat.transform.position=(tt);
-				GoatCamera.transform.position=(tt1);
+				Goat.transform.position=new Vector3(229.4f,0.9f,157.7f);
+				GoatCamera.transform.position=new Vector3(229.4f,-0.08f,157.7f);
 							
 			}
 			else if (PlayerPrefs.GetInt ("WhichLevel")==3){
-				Vector3 tt=new Vector3(351.7f,0.9f,442.8f);
-				Vector3 tt1=new Vector3(357.3f,-0.1f,442.2f);
-				Goat.transform.position=(tt);
-				GoatCamera.transform.position=(tt1);
+				Goat.transform.position=new Vector3(351.7f,0.9f,442.8f);
+				GoatCamera.transform.position=new Vector3(357.3f,-0.1f,442.2f);
 
 			}
 			else if(PlayerPrefs.GetInt ("WhichLevel")==4){
 				
-				Vector3 tt=new Vector3(147.5f,0.9f,268.58f);
-				Vector3 tt1=new Vector3(147.5f,0.9f,268.58f);
-				Goat.transform.position=(tt);
-				GoatCamera.transform.position=(tt1);
+				Goat.transform.position=new Vector3(147.5f,0.9f,268.58f);
+				GoatCamera.transform.position=new Vector3(147.5f,0.9f,268.58f);
 				
 			}
 			else if(PlayerPrefs.GetInt ("WhichLevel")==5){
 				
-				Vector3 tt=new Vector3(234f,0.9f,227f);
-				Vector3 tt1=new Vector3(234f,-0.1f,227f);
-				Goat.transform.position=(tt);
-				GoatCamera.transform.position=(tt1);
+				Goat.transform.position=new Vector3(234f,0.9f,227f);
+				GoatCamera.transform.position=new Vector3(234f,-0.1f,227f);
 				
 			}else if(PlayerPrefs.GetInt ("WhichLevel")==6){
 				
-				Vector3 tt=new Vector3(306.9f,0.9f,300.8f);
-				Vector3 tt1=new Vector3(311.9f,-0.08f,300.8f);
-				Goat.transform.position=(tt);
-				GoatCamera.transform.position=(tt1);
+				Goat.transform.position=new Vector3(306.9f,0.9f,300.8f);
+				GoatCamera.transform.position=new Vector3(311.9f,-0.08f,300.8f);
 				
 			}else if(PlayerPrefs.GetInt("WhichLevel")==7){
 				
-				Vector3 tt=new Vector3(352.5f,0.9f,393.3f);
-				Vector3 tt1=new Vector3(357.5f,-0.08f,393.3f);
-				Goat.transform.position=(tt);
-				GoatCamera.transform.position=(tt1);
+				Goat.transform.position=new Vector3(352.5f,0.9f,393.3f);
+				GoatCamera.transform.position=new Vector3(357.5f,-0.08f,393.3f);
 				
 			}else if(PlayerPrefs.GetInt("WhichLevel")==8){
 				
-				Vector3 tt=new Vector3(382.5f,0.9f,113f);
-				Vector3 tt1=new Vector3(387.5f,-0.08f,113f);
-				Goat.transform.position=(tt);
-				GoatCamera.transform.position=(tt1);
+				Goat.transform.position=new Vector3(382.5f,0.9f,113f);
+				GoatCamera.transform.position=new Vector3(387.5f,-0.08f,113f);
 				
 			}
 			
@@ -193,7 +175,7 @@ public class LevelTransformationScript : MonoBehaviour {
 		// Re-checked every frame so the menu view returns as soon as another script sets "Menu"
 		// back to 0. Unlike Start, this branch hides Loading and leaves Timer and Buy unchanged.
 		if (PlayerPrefs.GetInt ("Menu")==0){
-			TempGoat1.SetActive(true);
+			TempGoat.SetActive(true);
 			MenuGUI.SetActive  (true);
 			
 			Goat.transform.gameObject.SetActive (false);

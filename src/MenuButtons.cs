@@ -209,13 +209,10 @@ public class MenuButtons : MonoBehaviour
 								if(gameObject.GetComponent<GUITexture>().texture == DefaultTexture)
 								{
 									gameObject.GetComponent<GUITexture>().texture = ClickTexture;	
-									
-									GameObject select1 = GameObject.Find("Flatbed");
 								}
 								else
 								{
 									gameObject.GetComponent<GUITexture>().texture = DefaultTexture;
-									GameObject select1 = GameObject.Find("Flatbed");
 								}
 								
 								

@@ -46,7 +46,6 @@ public class ShowHeyzabAndUnityAdds : MonoBehaviour
 			}
 		}
 		ShowHeyzabAndUnityAdds.Counter++;
-		return;
 	}
 
 	private void Update()
