@@ -69,7 +69,7 @@ public class ShotScript : MonoBehaviour
 			// "Texture" pref is 4.
 			if (PlayerPrefs.GetInt("Texture") != 4)
 			{
-				this.ObjectWhichCointainHealthScript.GetComponent<HealthScript>().Damage(1);
+				this.ObjectWhichCointainHealthScript.GetComponent<HealthScript>().Damage(this.damage);
 				ParticleScript.Instance.BloodEffect(col.transform.position);
 			}
 			UnityEngine.Object.Destroy(base.gameObject);
